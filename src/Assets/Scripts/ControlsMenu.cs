@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class ControlsMenu : MonoBehaviour
+{
+    public void OnOpen()
+    {
+    }
+
+    bool isCurrentlyAskingToPressAButton = false;
+
+    public Text button_rep_txt_move_left;
+
+    void Start () {
+        button_rep_txt_move_left.text = GameInfoController.control.BackKey.ToString();
+        GameInfoController.control.BackKey = KeyCode.Alpha1;
+    }
+
+    public void SetUp_Button(string which_one)
+    {
+        if (which_one == "move_left")
+        {
+            button_rep_txt_move_left.text = "...";
+            isCurrentlyAskingToPressAButton = true;
+        }
+    }
+}

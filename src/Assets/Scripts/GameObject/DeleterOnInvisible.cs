@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class DeleterOnInvisible : MonoBehaviour {
+
+	void OnBecameInvisible() {
+		Destroy (gameObject);
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+[RequireComponent (typeof (AudioSource))]
+public class PlayIntroVideo : MonoBehaviour {
+
+	
+
+
+}

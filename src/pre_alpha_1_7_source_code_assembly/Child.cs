@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Child : MonoBehaviour {
+	public GameObject child;
+
+}//Child script

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ChildsMany : MonoBehaviour {
+
+	public GameObject[] child;
+
+}//ChildsMany script
