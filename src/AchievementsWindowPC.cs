@@ -182,7 +182,7 @@ public class AchievementsWindowPC : MonoBehaviour {
 		achivDescription.font = GameInfoController.control.latin_font;
 		achivDescription.lineSpacing = 1f;
 
-		if (GameInfoController.language == GameInfoController.Language.Engish) {
+		if (GameInfoController.language == GameInfoController.Language.English) {
 			titleTranslation.gameObject.SetActive (false);
 			titleEnglish.gameObject.SetActive (true);
 		} else {

@@ -50,7 +50,7 @@ public class Settings: MonoBehaviour {
 			cloud_img.gameObject.SetActive(false);
 		}
 		  
-		if (GameInfoController.control.BUILDMODE==GameInfoController.Buildmode.Dev) {
+		if (GameInfoController.control.BUILDMODE==GameInfoController.BuildMode.debug) {
 			debug_cheats_button.SetActive(true);
 		} else {
 			debug_cheats_button.SetActive(false);
@@ -362,7 +362,7 @@ public class Settings: MonoBehaviour {
 	}
 
 	public void Clicked_Cloud_Save() {
-		if (GameInfoController.control.ANDROIDPLATFORM==GameInfoController.AndroidPlatform.Google) {
+		if (GameInfoController.control.ANDROIDPLATFORM==GameInfoController.AndroidPlatform.GooglePlay) {
 			if (Social.localUser.authenticated) {
 				Social_Controller.control.Show_Cloud_Saved_Games();
 				AudioController.control.clickMenuSound();

@@ -836,7 +836,7 @@ public class characterScroller : MonoBehaviour
 				}
 			} else {
 				name_sprite_renderer.sprite = char_drawn_name_sprites[bttns[currentlySelectedItem].GetComponent<ID>().IDnum];
-				if (GameInfoController.language!=GameInfoController.Lng.English){
+				if (GameInfoController.language!=GameInfoController.Language.English){
 					if (bttns[currentlySelectedItem].GetComponent<ID>().IDnum == 19) {
 						charShopRef.random_txt.gameObject.SetActive(true);
 						charShopRef.random_txt.transform.parent.GetComponent<SpriteRenderer>().enabled = false;

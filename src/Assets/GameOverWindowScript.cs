@@ -323,7 +323,7 @@ public class GameOverWindowScript : MonoBehaviour
     {
         MobileNativeRateUs rate = new MobileNativeRateUs(GameInfoController.TranslateWord(GameInfoController.Word.rate_the_game_title), GameInfoController.TranslateWord(GameInfoController.Word.rate_the_game_txt), GameInfoController.TranslateWord(GameInfoController.Word.rate), GameInfoController.TranslateWord(GameInfoController.Word.rate_later), GameInfoController.TranslateWord(GameInfoController.Word.rate_never));
 
-        if (GameInfoController.control.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+        if (GameInfoController.control.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
         {
             rate.SetAndroidAppUrl(apdroidAppUrl);
         }
@@ -1352,7 +1352,7 @@ cgu >= cc.chestbomb_3_price && !cc.boughtGoodies[13] && cc.boughtGoodies[12])
 
     public void Clicked_Watch_Ad()
     {
-        if (GameInfoController.control.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+        if (GameInfoController.control.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
         {
             Debug.Log("clicked watch ad");
 

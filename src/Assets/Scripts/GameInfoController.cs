@@ -153,4 +153,24 @@ public partial class GameInfoController : MonoBehaviour {
 
 	}
 
+	// Sets each field named in the file (only from the file as shipped), then the text of every Word in each language the file holds.
+	void LoadJsonValues() {
+		foreach (string key in jsonDataConvert.Keys) {
+			JsonData value = jsonDataConvert [key];
+			System.Reflection.FieldInfo field = GetType ().GetField (key);
+			if (field != null && AuthorisedJson) {
+				field.SetValue (this, Convert.ChangeType (value.IsString ? (string)value : value.IsBoolean ? (bool)value : (object)(double)value, field.FieldType));
+			}
+		}
+		structureOfLanguages = new Dictionary<Language, Dictionary<Word, string>> ();
+		JsonData languages = jsonDataConvert ["Languages"];
+		foreach (string lang in languages.Keys) {
+			Dictionary<Word, string> words = new Dictionary<Word, string> ();
+			foreach (string word in languages [lang].Keys) {
+				words [(Word)Enum.Parse (typeof(Word), word)] = (string)languages [lang] [word];
+			}
+			structureOfLanguages [(Language)Enum.Parse (typeof(Language), lang)] = words;
+		}
+	}
+
 }

@@ -95,7 +95,7 @@ public class Social_Controller : MonoBehaviour
         {
             // STEAM PC 
         }
-        else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+        else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
         {
             // GOOGLE
             cc.GUIScriptRef.loading_circle.gameObject.SetActive(true);
@@ -231,7 +231,7 @@ public class Social_Controller : MonoBehaviour
             if (GameInfoController.control.how_many_times_has_used_nukes_in_current_launch <= 0
             ) // True NO Nukes score uploader
             {
-                if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportScore(
                         (int) (GameInfoController.control.unit.transform.position.x +
@@ -250,7 +250,7 @@ public class Social_Controller : MonoBehaviour
             }
             else // Use nukes
             {
-                if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportScore(
                         (int) (GameInfoController.control.unit.transform.position.x +
@@ -279,7 +279,7 @@ public class Social_Controller : MonoBehaviour
                 <= 0)
 
             {
-                if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportScore(
                         (int) (GameInfoController.control.unit.transform.position.x +
@@ -306,7 +306,7 @@ public class Social_Controller : MonoBehaviour
                      GameInfoController.control.how_many_times_has_used_nukes_in_current_launch
                      <= 0)
             {
-                if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportScore(
                         (int) (GameInfoController.control.unit.transform.position.x +
@@ -395,14 +395,14 @@ public class Social_Controller : MonoBehaviour
             // Only one leaderboard (currently) on the mobile platforms
             Social.ReportScore(how_much, string.Empty, success => { });
 
-            if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 Social.ReportScore(how_much, "LEADERBOARD_ID_MOST_CASH", success => { });
         }
     }
 
     public void Show_Leaderboard()
     {
-        if (GameInfoController.control.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+        if (GameInfoController.control.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
         {
             // GOOGLE
             Social.ShowLeaderboardUI();
@@ -416,7 +416,7 @@ public class Social_Controller : MonoBehaviour
 
     public void Show_Achivs()
     {
-        if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+        if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
         {
             // GOOGLE
             Social.ShowAchievementsUI();
@@ -447,7 +447,7 @@ public class Social_Controller : MonoBehaviour
                         cc.Save();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_NABOB_5", 100.0, success =>
                     {
@@ -479,7 +479,7 @@ public class Social_Controller : MonoBehaviour
                         cc.Save();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_NABOB_4", 100.0, success =>
                     {
@@ -511,7 +511,7 @@ public class Social_Controller : MonoBehaviour
                         cc.Save();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_NABOB_3", 100.0, success =>
                     {
@@ -543,7 +543,7 @@ public class Social_Controller : MonoBehaviour
                         cc.Save();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_NABOB_2", 100.0, success =>
                     {
@@ -573,7 +573,7 @@ public class Social_Controller : MonoBehaviour
                         Steamworks.SteamUserStats.StoreStats();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_NABOB_1", 100.0, success => { });
                 }
@@ -598,7 +598,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_FIRE_1", 100.0, success => { });
             }
@@ -622,7 +622,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_FIRE_2", 100.0, success => { });
             }
@@ -648,7 +648,7 @@ public class Social_Controller : MonoBehaviour
                         Steamworks.SteamUserStats.StoreStats();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_FIRE_5", 100.0, success => { });
                 }
@@ -669,7 +669,7 @@ public class Social_Controller : MonoBehaviour
                         Steamworks.SteamUserStats.StoreStats();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_FIRE_4", 100.0, success => { });
                 }
@@ -690,7 +690,7 @@ public class Social_Controller : MonoBehaviour
                         Steamworks.SteamUserStats.StoreStats();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_FIRE_3", 100.0, success => { });
                 }
@@ -715,7 +715,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_HIT_BIG_BOMB", 100.0, success => { });
             }
@@ -743,7 +743,7 @@ public class Social_Controller : MonoBehaviour
                         cc.Save();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_BOMBS_3", 100.0, success =>
                     {
@@ -775,7 +775,7 @@ public class Social_Controller : MonoBehaviour
                         cc.Save();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_BOMBS_2", 100.0, success =>
                     {
@@ -807,7 +807,7 @@ public class Social_Controller : MonoBehaviour
                         cc.Save();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_BOMBS_1", 100.0, success =>
                     {
@@ -841,7 +841,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_SPIKES_1", 100.0, success => { });
             }
@@ -865,7 +865,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_WALL_SPIKES", 100.0, success => { });
             }
@@ -889,7 +889,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_FLOATING_SPIKES", 100.0, success => { });
             }
@@ -914,7 +914,7 @@ public class Social_Controller : MonoBehaviour
                         Steamworks.SteamUserStats.StoreStats();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_SPIKES_2", 100.0, success => { });
                 }
@@ -938,7 +938,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_UZI_DOG", 100.0, success => { });
             }
@@ -962,7 +962,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_HEIGHT_1", 100.0, success => { });
             }
@@ -986,7 +986,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_HEIGHT_2", 100.0, success => { });
             }
@@ -1012,7 +1012,7 @@ public class Social_Controller : MonoBehaviour
                     cc.Save();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_HEIGHT_3", 100.0, success =>
                 {
@@ -1047,7 +1047,7 @@ public class Social_Controller : MonoBehaviour
                     cc.Save();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_ENTER_DEEP_SPACE", 100.0, success =>
                 {
@@ -1077,7 +1077,7 @@ public class Social_Controller : MonoBehaviour
                     cc.Save();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_DISTANCE_1", 100.0, success =>
                 {
@@ -1112,7 +1112,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_DISTANCE_2", 100.0, success => { });
             }
@@ -1136,7 +1136,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_DISTANCE_3", 100.0, success => { });
             }
@@ -1160,7 +1160,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_DISTANCE_4", 100.0, success => { });
             }
@@ -1184,7 +1184,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_DISTANCE_5", 100.0, success => { });
             }
@@ -1208,7 +1208,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_DISTANCE_6", 100.0, success => { });
             }
@@ -1232,7 +1232,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_DISTANCE_7", 100.0, success => { });
             }
@@ -1258,7 +1258,7 @@ public class Social_Controller : MonoBehaviour
                         Steamworks.SteamUserStats.StoreStats();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_SMALL_BIRDS_1", 100.0, success => { });
                 }
@@ -1279,7 +1279,7 @@ public class Social_Controller : MonoBehaviour
                         Steamworks.SteamUserStats.StoreStats();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_SMALL_BIRDS_2", 100.0, success => { });
                 }
@@ -1304,7 +1304,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_BIG_BIRD_1", 100.0, success => { });
             }
@@ -1328,7 +1328,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_POTATO_HEAD_1", 100.0, success => { });
             }
@@ -1352,7 +1352,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_BANANA_1", 100.0, success => { });
             }
@@ -1376,7 +1376,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_CHAINSAW_1", 100.0, success => { });
             }
@@ -1400,7 +1400,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_JEEP_1", 100.0, success => { });
             }
@@ -1424,7 +1424,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_UFO_1", 100.0, success => { });
             }
@@ -1448,7 +1448,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_TIME_PLAYED_1", 100.0, success => { });
             }
@@ -1472,7 +1472,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_TIME_PLAYED_2", 100.0, success => { });
             }
@@ -1496,7 +1496,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_TIME_PLAYED_3", 100.0, success => { });
             }
@@ -1520,7 +1520,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_TIME_PLAYED_6", 100.0, success => { });
             }
@@ -1540,7 +1540,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_DIE_IN_SPACE", 100.0, success => { });
             }
@@ -1564,7 +1564,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_BREAK_METEOR", 100.0, success => { });
             }
@@ -1588,7 +1588,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_PLANE_BOUNCE", 100.0, success => { });
             }
@@ -1612,7 +1612,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_DESTROY_SQUASHER", 100.0, success => { });
             }
@@ -1636,7 +1636,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_WHALE_1", 100.0, success => { });
             }
@@ -1660,7 +1660,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_KOGU_1", 100.0, success => { });
             }
@@ -1684,7 +1684,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_DESTROY_TANK", 100.0, success => { });
             }
@@ -1708,7 +1708,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_BLACK_BARON_CRASH", 100.0, success => { });
             }
@@ -1735,7 +1735,7 @@ public class Social_Controller : MonoBehaviour
                         Steamworks.SteamUserStats.StoreStats();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_UNLOCKED_CHARS_4", 100.0, success => { });
                 }
@@ -1752,7 +1752,7 @@ public class Social_Controller : MonoBehaviour
                         Steamworks.SteamUserStats.StoreStats();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_UNLOCKED_CHARS_3", 100.0, success => { });
                 }
@@ -1773,7 +1773,7 @@ public class Social_Controller : MonoBehaviour
                         Steamworks.SteamUserStats.StoreStats();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_UNLOCKED_CHARS_2", 100.0, success => { });
                 }
@@ -1794,7 +1794,7 @@ public class Social_Controller : MonoBehaviour
                         Steamworks.SteamUserStats.StoreStats();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_UNLOCKED_CHARS_1", 100.0, success => { });
                 }
@@ -1819,7 +1819,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_BOW_1", 100.0, success => { });
             }
@@ -1843,7 +1843,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_ARROW_BOOST", 100.0, success => { });
             }
@@ -1867,7 +1867,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_NICE_SHOT", 100.0, success => { });
             }
@@ -1891,7 +1891,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_PERFECT_CANNON_SHOT", 100.0, success => { });
             }
@@ -1915,7 +1915,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_USE_NUKE_1", 100.0, success => { });
             }
@@ -1939,7 +1939,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_CANNON_RESCUE", 100.0, success => { });
             }
@@ -1963,7 +1963,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_BUY_FIRST_JETPACK", 100.0, success => { });
             }
@@ -1987,7 +1987,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_USE_MATCHES", 100.0, success => { });
             }
@@ -2011,7 +2011,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_HIT_DIAMOND", 100.0, success => { });
             }
@@ -2035,7 +2035,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_GOLIATH_PERFECT_SHOT", 100.0, success => { });
             }
@@ -2059,7 +2059,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_HIT_RED_BARON", 100.0, success => { });
             }
@@ -2079,7 +2079,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_FIREWORKS", 100.0, success => { });
             }
@@ -2099,7 +2099,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_HIT_CHOPPER_GORILLA", 100.0, success => { });
             }
@@ -2119,7 +2119,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_PRESTIGE_ACTIVATED", 100.0, success => { });
             }
@@ -2143,7 +2143,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_BUY_EVERYTHING_IN_SHOP", 100.0, success => { });
             }
@@ -2163,7 +2163,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_LAUNCH_FROM_CANNON_MANY_TIMES", 100.0, success => { });
             }
@@ -2183,7 +2183,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_SHOOT_GUN_MANY_TIMES", 100.0, success => { });
             }
@@ -2203,7 +2203,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_USED_MANY_NUKES", 100.0, success => { });
             }
@@ -2223,7 +2223,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_GET_GRABBED_BY_MONSTER", 100.0, success => { });
             }
@@ -2245,7 +2245,7 @@ public class Social_Controller : MonoBehaviour
                         Steamworks.SteamUserStats.StoreStats();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_CASH_SPENT_2", 100.0, success => { });
                 }
@@ -2262,7 +2262,7 @@ public class Social_Controller : MonoBehaviour
                         Steamworks.SteamUserStats.StoreStats();
                     }
                 }
-                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+                else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
                 {
                     Social.ReportProgress("ACHIEVEMENT_ID_CASH_SPENT_1", 100.0, success => { });
                 }
@@ -2273,7 +2273,7 @@ public class Social_Controller : MonoBehaviour
     public void Check_How_Many_Time_Watched_Ad_Achiv()
     {
         if (cc.Logged_In && GameInfoController.control.number_of_times_watched_ads >= 50)
-            if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_WATCHED_ADS", 100.0, success => { });
             }
@@ -2292,7 +2292,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_HIT_FRIENDLY_DRONE", 100.0, success => { });
             }
@@ -2312,7 +2312,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_HIT_BARREL", 100.0, success => { });
             }
@@ -2332,7 +2332,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_HIT_SNOWMAN", 100.0, success => { });
             }
@@ -2352,7 +2352,7 @@ public class Social_Controller : MonoBehaviour
                     Steamworks.SteamUserStats.StoreStats();
                 }
             }
-            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Google)
+            else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.GooglePlay)
             {
                 Social.ReportProgress("ACHIEVEMENT_ID_GET_INSIDE_BIG_ROBOT", 100.0, success => { });
             }

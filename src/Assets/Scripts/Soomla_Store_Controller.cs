@@ -62,7 +62,7 @@ public class Soomla_Store_Controller : MonoBehaviour {
 	}
 	public void onMarketPurchase(PurchasableVirtualItem pvi, string payload,	Dictionary<string, string> extra)
 	{
-		if (GameInfoController.control.BUILDMODE == GameInfoController.BUILDMODES.DEVELOPMENT){
+		if (GameInfoController.control.BUILDMODE == GameInfoController.BuildMode.debug){
 			GameInfoController.control.DebugTxt ("onMarketPurchase: " + pvi.ID);
 		}
 		if(pvi.ID == "shells_1") {

@@ -11,11 +11,12 @@ using System.Runtime.CompilerServices;
 
 public partial class GameInfoController : MonoBehaviour
 {
-    public enum AndroidPlatform { PhoneOrTablet, Cloudfield }
-    public AndroidPlatform ANDROIDPLATFORM = AndroidPlatform.PhoneOrTablet;
+    public enum AndroidPlatform { GooglePlay, Amazon }
+    public AndroidPlatform ANDROIDPLATFORM = AndroidPlatform.GooglePlay;
 
-    public enum BuildMode { Demonstration, ReadyForPublishing }
-    public BuildMode BUILDMODE = BuildMode.Demonstration;
+    public enum BuildMode { debug, TestRunning, Normal }
+    public BuildMode BUILDMODE = BuildMode.Normal;
+    public KeyCode BackKey = KeyCode.Escape;
 
     public bool PC_VERSION = false;
     public bool arcade_mode = false;

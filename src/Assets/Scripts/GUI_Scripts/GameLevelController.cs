@@ -4,6 +4,19 @@ using UnityEngine;
 
 public partial class GameLevelController : MonoBehaviour
 {
+    private void Set_Unit() // the unit of the game scene (UnitScript.Awake registered it); slot 19 = a random bought character
+    {
+        cc.unit = cc.unitScriptRef.gameObject;
+        List<int> bought = new List<int>();
+        for (int i = 0; i < cc.boughtCharacter.Count; i++)
+            if (cc.boughtCharacter[i] && i != 19) bought.Add(i);
+        if (cc.select_random_unit_enabled && bought.Count > 0)
+        {
+            cc.unitSelected = bought[Random.Range(0, bought.Count)];
+            AudioController.control.LoadSoundsForUnit(false);
+        }
+    }
+
     private void Set_Cannon()
     {
         if (tmp_cannonSelected == 0)

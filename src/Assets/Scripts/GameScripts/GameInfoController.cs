@@ -97,16 +97,16 @@ class PlayerData
 }
     public partial class GameInfoController : MonoBehaviour
     {
-        public enum AndroidPlatform
-        {
-            Android,
-            Amazon
-        }
+        // SHA-256 of StreamingAssets/info_load_file.json as shipped (UTF-8, no BOM): `sha256sum info_load_file.json`.
+        const string shippedJsonDigest = "05068a3f589851c4eecbb4156cb32d4cb0cbfe6ba45cd3dae555a3a63d2a9e9d";
 
-        public enum BuildMode
+        // Only the tuning file as shipped lets the units play; a changed file leaves AuthorisedJson false.
+        void JsonSecurity(string text)
         {
-            Debug,
-            Release
+            using (SHA256 sha = SHA256.Create())
+            {
+                AuthorisedJson = System.BitConverter.ToString(sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(text))).Replace("-", "").ToLower() == shippedJsonDigest;
+            }
         }
 
         public enum Language

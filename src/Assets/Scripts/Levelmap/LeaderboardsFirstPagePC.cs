@@ -147,7 +147,7 @@ public class LeaderboardsFirstPagePC : MonoBehaviour
 
 
 		// leaderboards title
-		if (GameInfoController.language == SystemLanguage.English) {
+		if (GameInfoController.language == GameInfoController.Language.English) {
 			leaderboardsTitleEnglish.SetActive(true);
 			leaderboardTitleTranslationTxt.gameObject.SetActive(false);
 		} else {

@@ -93,7 +93,7 @@ public class SettingsDefaultMenu : MonoBehaviour {
 
 	//sets the words on the buttons
 	public void SetWords(){
-		if (GameInfoController.language == GameInfoController.Language.EN) {
+		if (GameInfoController.language == GameInfoController.Language.English) {
 			for (int i = 0; i < buttons.Length; i++) {
 				buttons[i].GetComponent<Image> ().color = new Color (1, 1, 1, 1);
 				buttons_txts [i].gameObject.SetActive (false);

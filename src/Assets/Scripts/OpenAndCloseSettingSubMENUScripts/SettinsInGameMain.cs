@@ -130,7 +130,7 @@ public class SettingsInGameMain : MonoBehaviour {
 
 	//sets the words on the buttons
 	public void SetWords(){
-		if (GameInfoController.language == GameInfoController.Language.EN) {
+		if (GameInfoController.language == GameInfoController.Language.English) {
 			for (int i = 0; i < buttons.Length; i++) {
 				buttons[i].GetComponent<Image> ().color = new Color (1, 1, 1, 1);
 				buttons_txts [i].gameObject.SetActive (false);

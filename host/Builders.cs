@@ -1,0 +1,22 @@
+// The host's registry: both scene builders and every prefab builder, as the tests and Program use them.
+using UnityEngine;
+
+public static class Builders {
+	public const string Menu = "00_MAIN_MENU", Game = "00_GAME";
+	// The build: true = PC (GameInfoController.PC_VERSION, starts at the main menu), false = phone (starts at the game).
+	public static bool PcVersion { get; private set; }
+	public static string FirstScene => PcVersion ? Menu : Game;
+
+	public static void Register(bool pcVersion) {
+		PcVersion = pcVersion;
+		EngineHost.RegisterScene(Menu, MenuScene.Build);
+		EngineHost.RegisterScene(Game, GameScene.Build);
+		Prefabs.RegisterAll();
+	}
+	// EngineHost.Reset, Register, and load the build's first scene (frames are not run).
+	public static void Start(bool pcVersion) {
+		EngineHost.Reset();
+		Register(pcVersion);
+		EngineHost.LoadFirstScene(FirstScene);
+	}
+}
