@@ -1,6 +1,8 @@
 // What both scenes hold: the GameInfoController object with the singletons that live on it (kept by its
 // DontDestroyOnLoad), the SettingsController object ("controls") with its windows, the GUI camera and a FadeScript.
-// Both scenes build all of it; in the second scene the code's own singletons destroy the new copies.
+// Both scenes build the GameInfoController object; in the second scene its singletons destroy the new copy
+// themselves. The settings object is built only while there is none: a second copy would destroy itself too,
+// but its OnEnable (run after Awake, as in Unity) opens windows whose buttons only the kept copy has set up.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -15,7 +17,7 @@ public static class Persistent {
 	public static void Build() {
 		GameInfo();
 		GuiCamera = Autofill.Make<Camera>("GUICAMERA_(don't rename)");
-		Settings();
+		if (SettingsController.control == null) Settings();
 	}
 
 	// GameInfoController first, so that its Awake (control, Load) runs before the singletons that cache it.

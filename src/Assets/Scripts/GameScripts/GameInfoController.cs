@@ -98,7 +98,7 @@ class PlayerData
     public partial class GameInfoController : MonoBehaviour
     {
         // SHA-256 of StreamingAssets/info_load_file.json as shipped (UTF-8, no BOM): `sha256sum info_load_file.json`.
-        const string shippedJsonDigest = "05068a3f589851c4eecbb4156cb32d4cb0cbfe6ba45cd3dae555a3a63d2a9e9d";
+        const string shippedJsonDigest = "155b71c062a5b5c9b868be3c20545d451e0fe0eec3bd39dc26bb699b65c6384f";
 
         // Only the tuning file as shipped lets the units play; a changed file leaves AuthorisedJson false.
         void JsonSecurity(string text)

@@ -37,7 +37,7 @@ public class Enemy_24Script : MonoBehaviour
         unit.rb.isKinematic = false;
         unit.HideUnitSprite(true);
         unit.rb.velocity = Vector2.zero;
-        unit.rb.AddForce(new Vector2(1f, 1f) * GameInfoController.control.e_24shoot_strength, ForceMode2D.Impulse);
+        unit.rb.AddForce(new Vector2(1f, 1f).normalized * GameInfoController.control.e_24shoot_strength, ForceMode2D.Impulse);
         AudioController.control.Play_Boost_Sound();
         unit.Play_Audio_Voice(false);
     }
