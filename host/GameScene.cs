@@ -24,19 +24,18 @@ public static class GameScene {
 		Ui<Text>("txt", b.transform);
 		return b;
 	}
-	static Color[] Colors(params Color[] c) => c;
 
 	public static void Build() {
 		Persistent.Build();
 		var follow = Camera();
 		var glc = Go("GameLevelController", null, typeof(GameLevelController)).GetComponent<GameLevelController>();
 		glc.enabled = false;   // GameInfoController.Late_Start enables it
-		var gui = Gui(glc);
+		var gui = Gui();
 		gui.CameraFollowRef = follow;
 		gui.GameLevelControllerRef = glc.gameObject;
 		var ground = GroundAndSky();
 		Level(glc, gui, ground);
-		Unit(glc);
+		Unit();
 		Persistent.Fade();
 	}
 
@@ -48,6 +47,7 @@ public static class GameScene {
 		cam.transform.localPosition = new Vector3(0, 0, -10);
 		cam.GetComponent<Camera>().orthographicSize = 5;
 		cam.GetComponent<Blur>().enabled = false;
+		cam.GetComponent<MoverScript>().zPos = -10f / 3;   // its idle sway sets localPosition to 3 x (sway, zPos): the camera stays at z -10
 		return follow;
 	}
 
@@ -86,7 +86,7 @@ public static class GameScene {
 		oc.enabled = false;   // GameLevelController.Late_Start enables it once the level is picked
 		oc.overlay = Ui<Image>("overlay", oc.transform);
 		Color a = new Color(1, 1, 1, 0), b = new Color(0.2f, 0.3f, 0.6f, 0.1f);
-		oc.lvl1_colors = oc.lvl2_colors = oc.lvl3_colors = oc.lvl4_colors = oc.lvl5_colors = oc.lvl6_colors = oc.lvl7_colors = oc.lvl8_colors = Colors(a, b, a);
+		oc.lvl1_colors = oc.lvl2_colors = oc.lvl3_colors = oc.lvl4_colors = oc.lvl5_colors = oc.lvl6_colors = oc.lvl7_colors = oc.lvl8_colors = new[] { a, b, a };
 		Autofill.Fill(oc);
 		Autofill.Fill(glc, "cannonObj", "firework_prefab", "chestbomb_4_expl_fab", "tapobj", "enemy_1", "enemy_2", "enemy_4", "enemy_6", "enemy_8",
 			"enemy_9", "enemy_10", "enemy_11", "enemy_12", "enemy_13", "enemy_14", "enemy_15", "enemy_16", "enemy_17", "enemy_18", "enemy_19",
@@ -95,18 +95,25 @@ public static class GameScene {
 	}
 
 	// The unit: UnitScript (registers itself in Awake; GameLevelController.Set_Unit takes it), its body and the parts it shows.
-	static void Unit(GameLevelController glc) {
+	static void Unit() {
 		var go = Go("unit", null, typeof(Rigidbody2D), typeof(CircleCollider2D), typeof(LineRenderer), typeof(Animator), typeof(UnitScript));
 		go.transform.position = new Vector3(0, 1, 0);
+		go.GetComponent<Rigidbody2D>().mass = 4;   // a bounce zeroes the velocity and gives back 4 x the speed as an impulse (UnitScript:809 keeps it)
 		var u = go.GetComponent<UnitScript>();
 		u.unitSpriteRenderer = Go("unitSprite", go.transform, typeof(SpriteRenderer), typeof(Animator)).GetComponent<SpriteRenderer>();
 		u.shootBloodExplosion = Go("shootBloodExplosion", go.transform, typeof(SpriteRenderer), typeof(Animator));
 		u.rocketObj = Go("rocketObj", go.transform, typeof(Animator));
 		u.rocketJetpackStriteRenderer = Go("rocketJetpack", u.rocketObj.transform, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>();
 		u.rocketSmokeParticles = Go("rocketSmokeParticles", u.rocketObj.transform, typeof(ParticleSystem)).GetComponent<ParticleSystem>();
+		u.fire = Go("fire", go.transform, typeof(SpriteRenderer), typeof(AudioSource)).GetComponent<SpriteRenderer>();   // the fire's crackle fades with it
 		u.explosionFab = Autofill.Prefab("scene/explosionFab", () => new GameObject("explosionFab", typeof(SpriteRenderer), typeof(Animator)));
 		u.smallRocketFab = Autofill.Prefab("scene/smallRocketFab", () => new GameObject("smallRocketFab", typeof(SpriteRenderer), typeof(smallrocket_script)));
-		u.plus_cash_gui = Autofill.Prefab("scene/plus_cash_gui", () => new GameObject("plus_cash_gui", typeof(SpriteRenderer)));
+		u.plus_cash_gui = Autofill.Prefab("scene/plus_cash_gui", () => {   // one sprite for each amount plus_cash.Start knows
+			var p = new GameObject("plus_cash_gui", typeof(SpriteRenderer), typeof(plus_cash)).GetComponent<plus_cash>();
+			p.sr = p.GetComponent<SpriteRenderer>();
+			p.plus_cash_sprites = new[] { 50, 100, 2000, 500, 1000 }.Select(n => Autofill.Asset<Sprite>("plus_" + n)).ToArray();
+			return p.gameObject;
+		});
 		u.ice_break_particles = Autofill.Prefab("scene/ice_break_particles", () => new GameObject("ice_break_particles", typeof(ParticleSystem)));
 		u.snow_particles_when_hit_snowy_ground = Autofill.Prefab("scene/snow_particles", () => new GameObject("snow_particles", typeof(ParticleSystem)));
 		Autofill.Arrays(u, 3, "unitSprites");   // the voices stay empty: AudioController.LoadSoundsForUnit gives them to the characters that have some
@@ -144,7 +151,7 @@ public static class GameScene {
 	}
 
 	// The GUI object [GUIScript (enabled by GameInfoController.Late_Start), HiResScreenShots, Screenshot_Script] and its windows.
-	static GUIScript Gui(GameLevelController glc) {
+	static GUIScript Gui() {
 		var go = Go("GUI", null, typeof(RectTransform), typeof(Canvas), typeof(GUIScript), typeof(HiResScreenShots), typeof(Screenshot_Script));
 		var gui = go.GetComponent<GUIScript>();
 		gui.enabled = false;
@@ -159,13 +166,8 @@ public static class GameScene {
 		settings.languagesettings = Off(Go("languagesettings", settings.transform, typeof(RectTransform)));
 		var credits = settings.credits_script_ref = Go("credits", settings.transform, typeof(RectTransform), typeof(Credits_Window)).GetComponent<Credits_Window>();
 		credits.gameObject.SetActive(false);
-		credits.drawn_english_texts = Enumerable.Range(0, 3).Select(i => Go("drawn_english_text" + i, credits.transform, typeof(SpriteRenderer)).GetComponent<SpriteRenderer>()).ToArray();
 		Autofill.Fill(credits);
-		settings.give_up_btn = Ui<Button>("give_up_btn", settings.transform);
 		settings.cloud_load_btn = Go("cloud_load_btn", settings.transform, typeof(RectTransform), typeof(Image), typeof(Button)).GetComponent<Button>();
-		foreach (var f in new[] { "settings", "language", "languageBtnTxt", "resumeGameBtnTXT", "creditsTXT", "logintxt", "credits_btn_txt", "musicofftxt",
-			"give_up_txt", "cloud_load_txt", "mute_txt", "arabicLanguageTXTtoFix" })
-			Autofill.Set(settings, f, Ui<Text>(f, settings.transform));
 		Autofill.Fill(settings);
 
 		// the game-over window: active with its script enabled at load, so that its Start runs (GUIScript.Start hides it)
@@ -178,25 +180,19 @@ public static class GameScene {
 		var mbs = msg.GetComponent<Message_Before_Start_Script>();
 		mbs.enabled = false;
 		mbs.shells_reward_num = Ui<Text>("shells_reward_num", Chain(msg.transform, "shells_reward", "shells_reward_box"));
-		mbs.txt2 = Ui<Text>("txt2", msg.transform); mbs.txtBtn = Ui<Text>("txtBtn", msg.transform);
 		Autofill.Fill(mbs);
 
 		// buy more shells (cash boosters)
 		var shells = gui.buy_more_shells_window = Go("buy_more_shells_window", t, typeof(RectTransform), typeof(Buy_More_Shells_Window));
 		var bms = shells.GetComponent<Buy_More_Shells_Window>();
-		bms.all_cash_booster_images = Enumerable.Range(0, 4).Select(i => Ui<Image>("cash_booster" + i, shells.transform)).ToArray();
-		foreach (var f in typeof(Buy_More_Shells_Window).GetFields().Where(f => f.FieldType == typeof(Text)))
-			f.SetValue(bms, Ui<Text>(f.Name, shells.transform));
-		Autofill.Fill(bms);
+		Autofill.Fill(Autofill.Arrays(bms, 4, "all_cash_booster_images"));   // one image for each of the 4 boosters
 
 		// explain bow: active, script disabled (GUIScript.Start hides it and enables the script; its Start pauses the game)
 		var bow = gui.explain_bow_window_scr = Go("explain_bow_window", t, typeof(RectTransform), typeof(Explain_Bow_Window_Script)).GetComponent<Explain_Bow_Window_Script>();
 		bow.enabled = false;
-		bow.hit3items_txt = Ui<Text>("hit3items_txt", bow.transform); bow.ok_txt = Ui<Text>("ok_txt", bow.transform);
+		Autofill.Fill(bow);
 
-		var login = gui.please_log_in_window = Off(Go("please_log_in_window", t, typeof(RectTransform), typeof(Please_Log_in_Window)));
-		foreach (var f in new[] { "txt_big", "text_small", "cancel_txt", "login_txt" })
-			Autofill.Set(login.GetComponent<Please_Log_in_Window>(), f, Ui<Text>(f, login.transform));
+		Autofill.Fill(Off(gui.please_log_in_window = Go("please_log_in_window", t, typeof(RectTransform), typeof(Please_Log_in_Window))).GetComponent<Please_Log_in_Window>());
 
 		// nuke: nuke_anim (Animator + SpriteRenderer) under its panel
 		gui.nuke_anim = Go("nuke_anim", Go("nuke_panel", t).transform, typeof(SpriteRenderer), typeof(Animator)).GetComponent<Animator>();
@@ -243,7 +239,11 @@ public static class GameScene {
 		var shot = go.GetComponent<Screenshot_Script>();
 		shot.enabled = false;   // HiResScreenShots enables it for a shot the player takes
 		shot.icons_holder = Go("icons_holder", t, typeof(RectTransform)).transform;
-		shot.screenshot_enemy_icon_fab = Autofill.Prefab("scene/screenshot_enemy_icon", () => new GameObject("screenshot_enemy_icon", typeof(RectTransform), typeof(Image)));
+		shot.screenshot_enemy_icon_fab = Autofill.Prefab("scene/screenshot_enemy_icon", () => {   // Child.child: the combo count, in a box
+			var icon = new GameObject("screenshot_enemy_icon", typeof(RectTransform), typeof(Image), typeof(Child));
+			icon.GetComponent<Child>().child = Ui<Text>("combo_txt", Go("combo_box", icon.transform, typeof(RectTransform)).transform).gameObject;
+			return icon;
+		});
 		shot.txt_outline_colors_for_levels = Enumerable.Repeat(Color.white, 9).ToArray();
 		Autofill.Fill(shot);
 		return gui;

@@ -28,12 +28,15 @@ public static class Persistent {
 		go.GetComponent<Time_Controller>().enabled = false;
 		var gic = go.GetComponent<GameInfoController>();
 		gic.PC_VERSION = Builders.PcVersion;
+		gic.always_show_various_windows_for_translation_testing = false; // a test mode: the release scene has it off
+		gic.tutorial_active_so_pause_any_activity = false; // nothing in the code clears it, and while set the cannon never shoots
 		// the inspector sets only art here; every other engine reference is found at run time
 		gic.special_arabic_font = Autofill.Asset<Font>("special_arabic_font"); gic.latin_font = Autofill.Asset<Font>("latin_font");
 		gic.thai_font = Autofill.Asset<Font>("thai_font"); gic.chinese_font = Autofill.Asset<Font>("chinese_font");
 		gic.diffuse = Autofill.Asset<Material>("diffuse"); gic.grey = Autofill.Asset<Material>("grey"); gic.tint = Autofill.Asset<Material>("tint");
 		gic.tap_for_shoot_tutorial = Autofill.Prefab("host/tap_for_shoot_tutorial", () => new GameObject("tap_for_shoot_tutorial", typeof(SpriteRenderer)));
 		gic.random_spiked_characters = Enumerable.Range(0, 4).Select(i => Autofill.Asset<Sprite>("spiked_character_" + i)).ToArray();
+		gic.random_screen_names = new[] { "xX_turtle_Xx", "cannonball", "shellshock", "NoScope99" }; // names on the spiked players
 		Autofill.Arrays(Autofill.Fill(go.GetComponent<AudioController>(), "guiSoundSource", "pauseGameSoundSource", "tmp_audioclip"), 6);
 	}
 

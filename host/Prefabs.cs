@@ -7,6 +7,7 @@
 using System;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using static Autofill;
 
 public static class Prefabs {
@@ -99,6 +100,9 @@ public static class Prefabs {
 		});
 		foreach (var fx in new[] { "fxs/chestbomb_4_expl_fab", "fxs/alien_gun_fx/alien_gun_fx", "fxs/golden_shotgun_fx/golden_shotgun_fx" })
 			EngineHost.RegisterPrefab(fx, () => Make(fx.Substring(fx.LastIndexOf('/') + 1), null, null, typeof(SpriteRenderer), Anim));
+
+		EngineHost.RegisterPrefab("menus/shop (delete this from scene)", Shop);
+		EngineHost.RegisterPrefab("menus/charshop", CharShop);
 	}
 
 	// ---- enemies ----
@@ -154,9 +158,9 @@ public static class Prefabs {
 		var s = (MonoBehaviour)r.AddComponent(script);
 		var turret = Make("turret", r.transform);
 		turret.transform.localRotation = Quaternion.Euler(0, 0, 45);
-		Set(s, "turret", turret);
-		Set(s, "turretEnd", Make("turretEnd", turret.transform));
-		((GameObject)s.GetType().GetField("turretEnd").GetValue(s)).transform.localPosition = new Vector3(2, 0);
+		var end = Make("turretEnd", turret.transform);
+		end.transform.localPosition = new Vector3(2, 0);
+		Set(s, "turret", turret); Set(s, "turretEnd", end);
 		Set(s, "bubbleHolder", Make("bubbleHolder", r.transform));
 		if (n != 5) {
 			var bar = Make("powerBar", r.transform, null, Anim);
@@ -169,4 +173,95 @@ public static class Prefabs {
 		Fill(s, "unit", "CameraFollowRef");
 		return r;
 	});
+
+	// ---- the shop menus (GameOverWindowScript.Open_Shop / Open_CharShop instantiate them under the GUI) ----
+	static GameObject Ui(string name, Transform parent, params Type[] components) =>
+		Make(name, parent, null, components.Prepend(typeof(RectTransform)).ToArray());
+	static GameObject Canvas(string name, Transform parent, params Type[] components) =>
+		Ui(name, parent, components.Prepend(typeof(Canvas)).ToArray());
+	// A scroller with its items: n buttons under holderMover (in a Canvas), 132 apart (cannonScroller's fixed step), each
+	// with ID (IDnum = i), an Animator and ChildsMany of `kids` sprites (child[0] the icon). Returns the scroller.
+	static T Scroller<T>(string name, Transform parent, int n, int kids) where T : MonoBehaviour {
+		var s = Ui(name, parent).AddComponent<T>();
+		var holder = Ui("holderMover", Canvas("scroll_canvas", s.transform).transform).GetComponent<RectTransform>();
+		var bttns = new GameObject[n];
+		for (int i = 0; i < n; i++) {
+			bttns[i] = Ui("bttn" + i, holder, typeof(ID), typeof(ChildsMany), Anim);
+			bttns[i].GetComponent<RectTransform>().anchoredPosition = new Vector2(132 * i, 0);
+			bttns[i].GetComponent<ID>().IDnum = i;
+			bttns[i].GetComponent<ChildsMany>().child = Children<SpriteRenderer>(bttns[i].transform, "child", kids).Select(x => x.gameObject).ToArray();
+		}
+		Set(s, "holderMover", holder); Set(s, "bttns", bttns); Set(s, "center", Ui("center", holder.parent).GetComponent<RectTransform>());
+		Set(s, "buyBtn", Canvas("buyBtn", s.transform, typeof(Image)));
+		return s;
+	}
+	// A menu button: Animator and Button on it, child(0) the selector spot, child(1) its Text.
+	static GameObject MenuButton(string name, Transform parent) {
+		var b = Ui(name, parent, typeof(Image), Anim, typeof(Button));
+		Ui("selector_pos", b.transform); Ui("txt", b.transform, typeof(Text));
+		return b;
+	}
+
+	static GameObject Shop() {
+		var s = Ui("shop (delete this from scene)", null, typeof(Shop), Aud).GetComponent<Shop>();
+		Transform t = s.transform;
+		var three = Canvas("threeBtnsWindow", t, Anim, typeof(ChildsMany), typeof(ThreeButtonsControllerForPC));
+		var buttons = new[] { "cannons", "guns", "goodies" }.Select(n => MenuButton(n, three.transform)).ToArray();
+		three.GetComponent<ChildsMany>().child = buttons;
+		s.threeButtonsControlsPCref = three.GetComponent<ThreeButtonsControllerForPC>();
+		s.threeButtonsControlsPCref.buttons = buttons;
+		s.threeBtnsWindow = three;
+		s.newBuyBtn = Ui("newBuyBtn", t, Anim, typeof(ChildsMany));
+		s.newBuyBtn.GetComponent<ChildsMany>().child = new[] { Canvas("buy_canvas", s.newBuyBtn.transform, typeof(SpriteRenderer)) };
+		s.backBTNRT = Canvas("backBTN", Ui("back_holder", t).transform, Anim, typeof(Image), typeof(Button)).GetComponent<RectTransform>();
+		s.shopperGuyGroup = Ui("shopperGuyGroup", t, typeof(Shopper_Guy_Script));
+		Fill(s.shopperGuyGroup.GetComponent<Shopper_Guy_Script>());
+		s.scrollersObj = Ui("scrollersObj", t, Anim);
+		Transform sc = s.scrollersObj.transform;
+		s.GunScrollerScriptRef = Scroller<GunScroller>("gunsScrollerWindow", sc, 17, 1);
+		s.cannonsscrollerScriptRef = Scroller<cannonScroller>("cannonsScrollerWindow", sc, 12, 1);
+		s.goodiesScrollerScriptRef = Scroller<goodiesScroller>("goodiesScrollerWindow", sc, 16, 1);
+		s.gunsScrollerWindow = s.GunScrollerScriptRef.gameObject; s.cannonsScrollerWindow = s.cannonsscrollerScriptRef.gameObject;
+		s.goodiesScrollerWindow = s.goodiesScrollerScriptRef.gameObject;
+		s.GunScrollerScriptRef.shopref = s.cannonsscrollerScriptRef.shopref = s.goodiesScrollerScriptRef.shopref = s;
+		var goodies = s.goodiesScrollerScriptRef;
+		goodies.boosters_translation_txt = Ui("boosters_translation_txt", goodies.transform, typeof(Text), typeof(Gradient)).GetComponent<Text>();
+		goodies.number_of_nukes = Canvas("number_of_nukes", goodies.transform, typeof(TMPro.TextMeshProUGUI)).GetComponent<TMPro.TextMeshProUGUI>();
+		goodies.goodieTitleSprite = Make<SpriteRenderer>("goodieTitleSprite", Ui("title_holder", goodies.transform, Anim).transform);
+		Arrays(Fill(s.GunScrollerScriptRef), 17, "sr_gun_icons_to_load");
+		Arrays(Fill(goodies), 16, "sr_goodie_sprites_to_load");
+		Fill(s.cannonsscrollerScriptRef);
+		foreach (var f in new[] { "selectorGuns", "selectorCannons", "selectorGoodies1", "selectorGoodies2", "selectorGoodies3", "selectorGoodies4" })
+			Set(s, f, Make(f, t, null, typeof(SpriteRenderer)));
+		s.buy_equip_equipped_sprites_english = Sprites("buy_equip_equipped", 3);
+		// what the shop reaches through a parent: each in a holder of its own
+		s.prestige_blackout_fade_animation = Canvas("prestige_blackout_fade_animation", Ui("prestige_blackout", t).transform).GetComponent<Canvas>();
+		s.titletxt = Ui("titletxt", Ui("title_holder", t).transform, typeof(Text)).GetComponent<Text>();
+		s.cashbox_bg = Ui("cashbox_bg", Ui("cashbox", t).transform).GetComponent<RectTransform>();
+		foreach (var f in new[] { "category_cannons_sr", "category_guns_sr", "category_goodies_sr" })
+			Set(s, f, Ui(f, Ui(f + "_holder", t).transform, typeof(Image)).GetComponent<Image>());
+		Fill(s);
+		return s.gameObject;
+	}
+
+	static GameObject CharShop() {
+		var c = Ui("charshop", null, typeof(characterShop), Aud).GetComponent<characterShop>();
+		var s = c.charScrollerScriptRef = Scroller<characterScroller>("charScroller", c.transform, 51, 4);
+		s.charShopRef = c;
+		s.rollBtn = Canvas("rollBtn", Ui("roll_holder", c.transform, Anim).transform, typeof(Image), typeof(Button));
+		s.buyBtn.transform.SetParent(Ui("buy_holder", c.transform, Anim).transform, false);
+		s.plain_bg = Ui("plain_bg", Canvas("bg_canvas", c.transform).transform, typeof(Image)).GetComponent<Image>();
+		s.name_sprite_renderer = Make<SpriteRenderer>("name_sprite_renderer", Ui("name_holder", c.transform, Anim).transform);
+		s.char_colors_plain = new Color[51]; s.char_colors_toplayer = new Color[51];
+		Fill(s);
+		c.backBTN = Canvas("backBTN", c.transform, typeof(Image), typeof(Button));
+		c.watch_ad_btn_canvas = Canvas("watch_ad_btn", Ui("watch_ad_holder", Ui("watch_ad_group", c.transform).transform).transform).GetComponent<Canvas>();
+		c.roll_translation_txt = Ui("roll_translation_txt", Ui("roll_txt_holder", c.transform, typeof(SpriteRenderer)).transform, typeof(Text)).GetComponent<Text>();
+		c.select_translation_txt = Ui("select_translation_txt", Ui("select_txt_holder", c.transform, typeof(SpriteRenderer)).transform, typeof(Text)).GetComponent<Text>();
+		c.random_txt = Ui("random_txt", Ui("random_txt_holder", c.transform, typeof(SpriteRenderer)).transform, typeof(Text)).GetComponent<Text>();
+		c.roll_translation_txt_outlines = new UnityEngine.UI.Outline[2]; c.select_translation_txt_outlines = new UnityEngine.UI.Outline[2];
+		c.select_selected = Sprites("select", 2);
+		Fill(c);
+		return c.gameObject;
+	}
 }

@@ -1,6 +1,7 @@
 // The start: plays Unity's part. `host` = phone build from 00_GAME, `host pc` = PC build from 00_MAIN_MENU.
 // Commands on standard input, one a line: frames N | call Class.Method [args] | key KeyCode | click X Y |
-// show Class.member | quit (end of input quits too). Each prints one line; the game's log goes to standard output.
+// show Class.member | quit (end of input and the game's Application.Quit quit too). Each prints one line;
+// the game's log and logged exceptions go to standard output.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,7 +15,7 @@ public static class Program {
 		bool pc = args.Contains("pc");
 		Builders.Start(pc);
 		Console.WriteLine($"host: {(pc ? "PC" : "phone")} build, scene {EngineHost.ActiveScene}");
-		for (string line; (line = Console.ReadLine()) != null && Commands.Run(line) != null;) {}
+		for (string line; !EngineHost.QuitRequested && (line = Console.ReadLine()) != null && Commands.Run(line) != null;) {}
 	}
 }
 
@@ -27,7 +28,9 @@ public static class Commands {
 		string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return "";
 		string result;
-		try { result = Do(w); } catch (Exception e) { result = $"{w[0]} failed: {(e is TargetInvocationException t ? t.InnerException : e)}"; }
+		try { result = Do(w); }
+		catch (TargetInvocationException t) { Debug.LogException(t.InnerException); result = $"{w[0]} failed: the game threw {t.InnerException.GetType().Name}"; }
+		catch (Exception e) { result = $"{w[0]} failed: {e.Message}"; }   // a mistyped command
 		if (result != null) Console.WriteLine(result);
 		return result;
 	}

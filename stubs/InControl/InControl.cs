@@ -12,7 +12,9 @@ using UnityEngine;
 
 namespace InControl
 {
-    public enum Key { None, A, D, P, S, W, Key1, Key2, Key3, Key4, LeftArrow, RightArrow, UpArrow, DownArrow, Return, Space, Escape, Backspace }
+    public enum Key { None, A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+        Key0, Key1, Key2, Key3, Key4, Key5, Key6, Key7, Key8, Key9, LeftArrow, RightArrow, UpArrow, DownArrow,
+        Return, Space, Escape, Backspace, Tab, LeftShift, RightShift, LeftControl, RightControl, LeftAlt, RightAlt }
 
     public enum InputControlType
     {
@@ -57,7 +59,7 @@ namespace InControl
 
         public KeyBindingSource(Key key) => Control = key;
 
-        public override string Name => Control >= Key.Key1 && Control <= Key.Key4 ? ((int)(Control - Key.Key1) + 1).ToString() : Spaced(Control.ToString());
+        public override string Name => Control >= Key.Key0 && Control <= Key.Key9 ? ((int)(Control - Key.Key0)).ToString() : Spaced(Control.ToString());
         internal override string Token => "Key:" + Control;
         internal override bool IsPressed => Control != Key.None && Input.GetKey(ToKeyCode(Control));
         internal override bool WasPressed => Control != Key.None && Input.GetKeyDown(ToKeyCode(Control));
@@ -65,7 +67,7 @@ namespace InControl
 
         // Unity's KeyCode has the same names, but for the digit keys.
         internal static KeyCode ToKeyCode(Key key) =>
-            Enum.Parse<KeyCode>(key >= Key.Key1 && key <= Key.Key4 ? "Alpha" + ((key - Key.Key1) + 1) : key.ToString());
+            Enum.Parse<KeyCode>(key >= Key.Key0 && key <= Key.Key9 ? "Alpha" + (key - Key.Key0) : key.ToString());
     }
 
     public class DeviceBindingSource : BindingSource

@@ -23,12 +23,12 @@ public class Rigidbody2D : Component {
 		if (isKinematic) return;
 		if (mode == ForceMode2D.Impulse) angularVelocity += t / mass * Mathf.Rad2Deg; else torque += t;
 	}
-	// A kinematic body moves by its velocity but no force or gravity acts on it.
+	// A kinematic body is under the script's control, as in the Unity 5 that the game was made with: the
+	// simulation neither pushes nor moves it (the game makes the unit kinematic to hold it still and then restores its velocity).
 	internal void Step(float dt) {
-		if (!isKinematic) {
-			velocity = (velocity + (Physics2D.gravity * gravityScale + force / mass) * dt) * (1 / (1 + drag * dt));
-			angularVelocity = (angularVelocity + torque / mass * Mathf.Rad2Deg * dt) * (1 / (1 + angularDrag * dt));
-		}
+		if (isKinematic) return;
+		velocity = (velocity + (Physics2D.gravity * gravityScale + force / mass) * dt) * (1 / (1 + drag * dt));
+		angularVelocity = (angularVelocity + torque / mass * Mathf.Rad2Deg * dt) * (1 / (1 + angularDrag * dt));
 		force = Vector2.zero; torque = 0;
 		transform.position += (Vector3)(velocity * dt);
 		if (angularVelocity != 0) transform.rotation = Quaternion.AngleAxis(angularVelocity * dt, Vector3.forward) * transform.rotation;
@@ -90,7 +90,7 @@ public static class Physics2D {
 	// Sent to each collider's object, and to its Rigidbody2D's object when that is another one.
 	static void Tell((Collider2D a, Collider2D b) p, string message) {
 		foreach (var (self, other) in new[] { (p.a, p.b), (p.b, p.a) }) {
-			if (!Object.Alive(self)) continue;
+			if (!Object.Alive(self) || self.attachedRigidbody is Rigidbody2D r && r == other.attachedRigidbody) continue; // an earlier callback made them one body
 			var to = new List<GameObject> { self.gameObject };
 			var rb = self.attachedRigidbody;
 			if (rb != null && rb.gameObject != self.gameObject) to.Add(rb.gameObject);

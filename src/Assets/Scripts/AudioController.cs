@@ -474,6 +474,7 @@ public class AudioController : MonoBehaviour {
             cannon_shoot_file_id = AndroidNativeAudio.load("Android_Native_Audio/cannon_sounds/cannon_12.wav");
         }
 
+        if (cc.unitScriptRef == null) yield break; // the main menu has no unit to give voices to
         cc.unitScriptRef.voice_timer_limiter_to_reach = 200;
         if (cc.unitSelected == 2)
         {

@@ -129,7 +129,7 @@ public class Screenshot_Script : MonoBehaviour
         {
             if (previous_gameobject == null)
             {
-                Add_New_Icon(which, temp_icon);
+                Add_New_Icon(which, ref temp_icon);
                 previous_gameobject = temp_icon;
             }
             previous_number_collector++;
@@ -139,7 +139,7 @@ public class Screenshot_Script : MonoBehaviour
         }
         else
         {
-            Add_New_Icon(which, temp_icon);
+            Add_New_Icon(which, ref temp_icon); previous_gameobject = temp_icon;
             previous_number_collector = 1;
             previous_unit_value = which;
             previous_gameobject.GetComponent<Child>().child.gameObject.SetActive(false);
@@ -147,7 +147,7 @@ public class Screenshot_Script : MonoBehaviour
         }
     }
 
-    private void Add_New_Icon(int which, GameObject icon)
+    private void Add_New_Icon(int which, ref GameObject icon)
     {
         if (which == 1)
         {

@@ -47,7 +47,7 @@ public class Enemy_7Script : MonoBehaviour
     {
         while (col.enabled)
         {
-            if (transform.position.x < Camera.main.transform.position.x - (GameInfoController.control.cameraDivided + 10f))
+            if (transform.position.x < GameInfoController.control.cameramain.transform.position.x - (GameInfoController.control.cameraDivided + 10f))
             {
                 gameObject.SetActive(false); // passed by, not caught
                 yield break;
