@@ -12,6 +12,7 @@ public class HostTests
     static void Start(bool pc)
     {
         Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "host_" + Guid.NewGuid().ToString("N")));
+        UnityEngine.Random.InitState(1);   // one fixed run: by the game's random spawns, a rare run flies for over 15 minutes
         Builders.Start(pc);
     }
 

@@ -14,7 +14,7 @@ public static class EngineHost {
 	internal static readonly List<GameObject> objects = new List<GameObject>();        // every GameObject in the scene
 	internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 	static readonly List<Coroutine> coroutines = new List<Coroutine>();
-	static readonly List<(Object obj, float at)> destroyQueue = new List<(Object, float)>();
+	static readonly List<(Object obj, double at)> destroyQueue = new List<(Object, double)>();
 	static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 	static readonly Dictionary<string, Func<GameObject>> prefabBuilders = new Dictionary<string, Func<GameObject>>();
 	internal static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>(); // loaded prefabs and art
@@ -89,7 +89,7 @@ public static class EngineHost {
 		Each("LateUpdate"); Each("OnGUI");
 		Resume(Coroutine.Phase.EndOfFrame);
 		for (int i = 0; i < destroyQueue.Count;)   // Destroy takes effect at the end of the frame
-			if (destroyQueue[i].at <= Time.time) { var o = destroyQueue[i].obj; destroyQueue.RemoveAt(i); Kill(o); } else i++;
+			if (destroyQueue[i].at <= Time.now) { var o = destroyQueue[i].obj; destroyQueue.RemoveAt(i); Kill(o); } else i++;
 		if (pendingScene != null) {
 			string name = pendingScene; pendingScene = null;
 			foreach (var go in objects.Where(g => g.transform.parent == null && !g.kept).ToList()) Kill(go);
@@ -162,7 +162,7 @@ public static class EngineHost {
 		if (!Object.Alive(o)) return;
 		if (o is GameObject g && g.asset || o is Component c && c.go.asset)
 			Debug.LogError("Destroying assets is not permitted to avoid data loss.");
-		else destroyQueue.Add((o, Time.time + delay));
+		else destroyQueue.Add((o, Time.now + delay));
 	}
 	static void Kill(Object o) {
 		if (!Object.Alive(o)) return;

@@ -63,7 +63,8 @@ public static class Mathf {
 }
 
 public static class Random {
-	static readonly System.Random rng = new System.Random();
+	static System.Random rng = new System.Random();
+	public static void InitState(int seed) => rng = new System.Random(seed);   // the same seed gives the same sequence
 	// in [0, 1], both ends included
 	public static float value => rng.Next(0, (1 << 24) + 1) / (float)(1 << 24);
 	public static float Range(float min, float max) => min + (max - min) * value;

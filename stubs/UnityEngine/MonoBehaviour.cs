@@ -44,7 +44,7 @@ public sealed class Coroutine : YieldInstruction {
 	internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>(); // nested IEnumerators run inside
 	internal bool done;
 	internal Phase phase;
-	internal float resumeAt;      // WaitForSeconds: scaled Time.time to reach
+	internal double resumeAt;     // WaitForSeconds: scaled Time.time to reach
 	internal Coroutine waitFor;   // yield of another Coroutine
 	internal int lastStepFrame;
 	internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName) {
@@ -62,7 +62,7 @@ public sealed class Coroutine : YieldInstruction {
 			if (!more) { stack.Pop(); continue; }
 			switch (e.Current) {
 				case IEnumerator inner: stack.Push(inner); continue;
-				case WaitForSeconds w: resumeAt = Time.time + w.seconds; return;
+				case WaitForSeconds w: resumeAt = Time.now + w.seconds; return;
 				case WaitForFixedUpdate _: phase = Phase.Fixed; return;
 				case WaitForEndOfFrame _: phase = Phase.EndOfFrame; return;
 				case Coroutine c: waitFor = c; return;
@@ -71,7 +71,7 @@ public sealed class Coroutine : YieldInstruction {
 		}
 	}
 	internal bool Ready(Phase now) =>
-		!done && phase == now && Time.time >= resumeAt - 1e-5f && (waitFor == null || waitFor.done)
+		!done && phase == now && Time.now >= resumeAt - 1e-5 && (waitFor == null || waitFor.done)
 		&& !(now == Phase.Update && lastStepFrame == Time.frameCount);
 }
 }

@@ -18,16 +18,18 @@ public static class Time {
 	public static float fixedDeltaTime { get; set; } = 0.02f;
 	public static float deltaTime => inFixedStep ? fixedDeltaTime : frameDelta; // as Unity, inside FixedUpdate too
 	public static float unscaledDeltaTime => 1f / 60;
-	public static float time { get; private set; }
-	public static float timeSinceLevelLoad { get; internal set; }
-	public static float realtimeSinceStartup { get; private set; }
+	// Summed in double, as Unity does: a float clock stops once a slow-motion frame is below its precision.
+	internal static double now, sinceLoad, realNow;
+	public static float time => (float)now;
+	public static float timeSinceLevelLoad { get => (float)sinceLoad; internal set => sinceLoad = value; }
+	public static float realtimeSinceStartup => (float)realNow;
 	public static int frameCount { get; private set; }
 	internal static void BeginFrame() {
 		frameCount++; frameDelta = unscaledDeltaTime * timeScale;
-		time += frameDelta; timeSinceLevelLoad += frameDelta; realtimeSinceStartup += unscaledDeltaTime;
+		now += frameDelta; sinceLoad += frameDelta; realNow += unscaledDeltaTime;
 	}
 	internal static void Reset() {
-		frameDelta = time = timeSinceLevelLoad = realtimeSinceStartup = 0; frameCount = 0;
+		frameDelta = 0; now = sinceLoad = realNow = 0; frameCount = 0;
 		timeScale = 1; fixedDeltaTime = 0.02f; inFixedStep = false;
 	}
 }

@@ -7,27 +7,14 @@ using ControlsManager;
 /// (the names are on the buttons); the last button is back. Picking one sets the language, refreshes every menu text and saves.
 /// Each button: child(0) = selector spot.
 /// </summary>
-public class SettingsLanguages : MonoBehaviour
+public class SettingsLanguages : SettingsPage
 {
-	public GameObject selector;
-	public GameObject[] buttons;
-	public Animator[] buttonAnimators;
 	public Text title_translation;
 	public Text back_txt;
 
-	int currently_selected;
-	float click_delayer;
-
 	void Awake()
 	{
-		buttonAnimators = new Animator[buttons.Length];
-		for (int i = 0; i < buttons.Length; i++)
-		{
-			buttonAnimators[i] = buttons[i].GetComponent<Animator>();
-			int tmpnum = i;
-			if (buttons[i].GetComponent<Button>() != null)
-				buttons[i].GetComponent<Button>().onClick.AddListener(() => { currently_selected = tmpnum; TryToClickOrTypeEnter(); });
-		}
+		SetUpButtons(false);
 	}
 
 	public void OnEveryOpen()
@@ -37,43 +24,15 @@ public class SettingsLanguages : MonoBehaviour
 		Select((int)GameInfoController.language);
 	}
 
-	void Update()
+	protected override void Navigate() //left/right go through the languages as down/up do
 	{
-		click_delayer += Time.deltaTime * 25f * SettingsController.control.deltaTimeMultiplierForSlowMo;
-		if (ControlsManagerPC.control.AnyKeyDown())
-		{
-			if (click_delayer > 10f)
-			{
-				if (ControlsManagerPC.control.GetButtonHold(ControlsManagerPC.ButtonTypes.down) || ControlsManagerPC.control.GetButtonHold(ControlsManagerPC.ButtonTypes.right))
-					Select(currently_selected + 1);
-				else if (ControlsManagerPC.control.GetButtonHold(ControlsManagerPC.ButtonTypes.up) || ControlsManagerPC.control.GetButtonHold(ControlsManagerPC.ButtonTypes.left))
-					Select(currently_selected - 1);
-				if (ControlsManagerPC.control.GetButtonDown(ControlsManagerPC.ButtonTypes.confirm))
-					TryToClickOrTypeEnter();
-				if (ControlsManagerPC.control.GetButtonDown(ControlsManagerPC.ButtonTypes.cancel))
-					ClickedReturn();
-			}
-		}
-		else
-		{
-			click_delayer = 10f;
-		}
-		selector.transform.position = Vector2.Lerp(selector.transform.position, buttons[currently_selected].transform.GetChild(0).position, Time.deltaTime * 30f * SettingsController.control.deltaTimeMultiplierForSlowMo);
+		if (ControlsManagerPC.control.GetButtonHold(ControlsManagerPC.ButtonTypes.down) || ControlsManagerPC.control.GetButtonHold(ControlsManagerPC.ButtonTypes.right))
+			Select(currently_selected + 1);
+		else if (ControlsManagerPC.control.GetButtonHold(ControlsManagerPC.ButtonTypes.up) || ControlsManagerPC.control.GetButtonHold(ControlsManagerPC.ButtonTypes.left))
+			Select(currently_selected - 1);
 	}
 
-	void Select(int which)
-	{
-		currently_selected = (which + buttons.Length) % buttons.Length;
-		click_delayer = 0;
-		for (int i = 0; i < buttons.Length; i++)
-		{
-			buttonAnimators[i].SetBool("Highlighted", i == currently_selected);
-			buttonAnimators[i].SetBool("Normal", i != currently_selected);
-		}
-		AudioController.control.guiSoundSource.PlayOneShot(AudioController.control.scrollerItemsScrollSound);
-	}
-
-	public void TryToClickOrTypeEnter()
+	public override void TryToClickOrTypeEnter()
 	{
 		if (currently_selected == buttons.Length - 1)
 		{
@@ -93,11 +52,5 @@ public class SettingsLanguages : MonoBehaviour
 		}
 		cc.Save();
 		ClickedReturn();
-	}
-
-	public void ClickedReturn()
-	{
-		SettingsController.control.BackToMainWindow();
-		AudioController.control.clickMenuSound();
 	}
 }

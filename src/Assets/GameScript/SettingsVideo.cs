@@ -1,18 +1,13 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
-using ControlsManager;
 
 /// <summary>
 /// PC video settings (SettingsController.video_window): resolution (left/right through GameInfoController.SetResolution's list),
-/// fullscreen, bloom, back. Each button: child(0) = selector spot, child(1) = Text; the ticks show fullscreen/bloom on.
+/// fullscreen, bloom, back (buttons 0-3). Each button: child(0) = selector spot, child(1) = Text; the ticks show fullscreen/bloom on.
 /// </summary>
-public class SettingsVideo : MonoBehaviour
+public class SettingsVideo : SettingsPage
 {
-	public GameObject selector;
-	public GameObject[] buttons; //0 resolution, 1 fullscreen, 2 bloom, 3 back
-	public Animator[] buttonAnimators;
-	public Text[] buttons_txts;
 	public GameObject fullscreen_tick, bloom_tick;
 	public Text title_translation;
 
@@ -20,21 +15,9 @@ public class SettingsVideo : MonoBehaviour
 	static readonly int[] widths = { 1024, 1344, 1280, 1440, 1280, 1600, 1280, 1600, 1300, 1920 };
 	static readonly int[] heights = { 768, 1008, 720, 900, 960, 900, 1024, 1200, 756, 1080 };
 
-	int currently_selected;
-	float click_delayer;
-
 	void Awake()
 	{
-		buttonAnimators = new Animator[buttons.Length];
-		buttons_txts = new Text[buttons.Length];
-		for (int i = 0; i < buttons.Length; i++)
-		{
-			buttonAnimators[i] = buttons[i].GetComponent<Animator>();
-			buttons_txts[i] = buttons[i].transform.GetChild(1).GetComponent<Text>();
-			int tmpnum = i;
-			if (buttons[i].GetComponent<Button>() != null)
-				buttons[i].GetComponent<Button>().onClick.AddListener(() => { currently_selected = tmpnum; TryToClickOrTypeEnter(); });
-		}
+		SetUpButtons(true);
 	}
 
 	public void OnEveryOpen()
@@ -62,44 +45,10 @@ public class SettingsVideo : MonoBehaviour
 		bloom_tick.SetActive(cc.bloomIsActive);
 	}
 
-	void Update()
+	protected override void Sideways(int step)
 	{
-		click_delayer += Time.deltaTime * 25f * SettingsController.control.deltaTimeMultiplierForSlowMo;
-		if (ControlsManagerPC.control.AnyKeyDown())
-		{
-			if (click_delayer > 10f)
-			{
-				if (ControlsManagerPC.control.GetButtonHold(ControlsManagerPC.ButtonTypes.down))
-					Select(currently_selected + 1);
-				else if (ControlsManagerPC.control.GetButtonHold(ControlsManagerPC.ButtonTypes.up))
-					Select(currently_selected - 1);
-				else if (currently_selected == 0 && ControlsManagerPC.control.GetButtonHold(ControlsManagerPC.ButtonTypes.right))
-					ChangeResolution(1);
-				else if (currently_selected == 0 && ControlsManagerPC.control.GetButtonHold(ControlsManagerPC.ButtonTypes.left))
-					ChangeResolution(-1);
-				if (ControlsManagerPC.control.GetButtonDown(ControlsManagerPC.ButtonTypes.confirm))
-					TryToClickOrTypeEnter();
-				if (ControlsManagerPC.control.GetButtonDown(ControlsManagerPC.ButtonTypes.cancel))
-					ClickedReturn();
-			}
-		}
-		else
-		{
-			click_delayer = 10f;
-		}
-		selector.transform.position = Vector2.Lerp(selector.transform.position, buttons[currently_selected].transform.GetChild(0).position, Time.deltaTime * 30f * SettingsController.control.deltaTimeMultiplierForSlowMo);
-	}
-
-	void Select(int which)
-	{
-		currently_selected = (which + buttons.Length) % buttons.Length;
-		click_delayer = 0;
-		for (int i = 0; i < buttons.Length; i++)
-		{
-			buttonAnimators[i].SetBool("Highlighted", i == currently_selected);
-			buttonAnimators[i].SetBool("Normal", i != currently_selected);
-		}
-		AudioController.control.guiSoundSource.PlayOneShot(AudioController.control.scrollerItemsScrollSound);
+		if (currently_selected == 0)
+			ChangeResolution(step);
 	}
 
 	public void ChangeResolution(int step)
@@ -110,7 +59,7 @@ public class SettingsVideo : MonoBehaviour
 		Apply();
 	}
 
-	public void TryToClickOrTypeEnter()
+	public override void TryToClickOrTypeEnter()
 	{
 		GameInfoController cc = GameInfoController.control;
 		if (currently_selected == 0)
@@ -142,12 +91,6 @@ public class SettingsVideo : MonoBehaviour
 		GameInfoController.control.SetResolution();
 		GameInfoController.control.Save();
 		UpdateValues();
-		AudioController.control.clickMenuSound();
-	}
-
-	public void ClickedReturn()
-	{
-		SettingsController.control.BackToMainWindow();
 		AudioController.control.clickMenuSound();
 	}
 }
