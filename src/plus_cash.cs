@@ -16,7 +16,7 @@ public class plus_cash : MonoBehaviour {
 			sr.sprite = plus_cash_sprites [0];
 		} else if (how_much == 100) {
 			sr.sprite = plus_cash_sprites [1];
-		} else if (how_much == 2000) {
+		} else if (how_much == 200) {
 			sr.sprite = plus_cash_sprites [2];
 		} else if (how_much == 500) {
 			sr.sprite = plus_cash_sprites [3];
