@@ -75,7 +75,9 @@ public static class Persistent {
 		int[] slots = { 4, 4, 4, 4, 4, 4, 2, 2, 2, 2, 3, 3, 2 };   // one row per action; the last: back, reset defaults
 		ctl.rows = slots.Select((n, r) => {
 			var row = Autofill.Make<RowScript>("row" + r, ctl.main_holder_to_move);
+			row.transform.localPosition = new Vector3(0, -r, 0);   // rows one under another, slots side by side
 			row.buttons = Enumerable.Range(0, n).Select(i => Autofill.Make("slot" + i, row.transform, null, typeof(Animator), typeof(Canvas), typeof(Button))).ToArray();
+			for (int i = 0; i < n; i++) row.buttons[i].transform.localPosition = new Vector3(2 * i, 0, 0);
 			row.texts = row.buttons.Select(b => b.AddComponent<Text>()).ToArray();
 			row.selector_pos = row.buttons;
 			return row;

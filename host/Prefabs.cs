@@ -20,7 +20,7 @@ public static class Prefabs {
 		Enemy(2, Circle, null, Anim, Del);
 		Enemy(4, Box, null, Anim, typeof(enemy_4Script), Del);
 		Enemy(6, Circle, null, Rb, typeof(enemy_6Script), Far);
-		Enemy(7, Box, r => { // the pickup pool's bag: Enemy_7Script shows one of four items
+		Enemy(7, null, r => { // the pickup pool's bag: Enemy_7Script shows one of four items
 			var s = r.GetComponent<Enemy_7Script>();
 			s.col = Col(r, Box); s.extra_col = Col(r, Circle, "extra_col");
 			s.item_sprites = Children<SpriteRenderer>(r.transform, "item", 4).Select(x => x.gameObject).ToArray();
