@@ -1,6 +1,4 @@
 // The 00_GAME scene as the code finds it (host/GameScene.cs): the start order of issue 7 and the restart.
-using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -10,8 +8,7 @@ public class GameSceneTests
 
     static void StartPhone()
     {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "scene_" + Guid.NewGuid().ToString("N")));
-        Builders.Start(false);
+        NewGame.Start(false);
         EngineHost.RunFrames(120);
     }
 

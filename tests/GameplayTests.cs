@@ -1,7 +1,6 @@
 // The gameplay parts of issue 6 as the program joins them: the phone build's game scene (host/GameScene.cs: the unit,
 // GameLevelController and its pickup pool) with the enemy and cannon prefabs of host/Prefabs.cs, run frame by frame.
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -14,9 +13,7 @@ public class GameplayTests
     // data, then `save` runs, GameInfoController.Save writes it and the game starts again from it.
     static void Start(Action save = null)
     {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "gameplay_" + Guid.NewGuid().ToString("N")));
-        UnityEngine.Random.InitState(1);
-        Builders.Start(false);
+        NewGame.Start(false);
         if (save != null) {
             EngineHost.RunFrames(10);
             save();

@@ -1,20 +1,12 @@
 // The host as a player meets it (issue 7): each build from its first scene through one run to the game over
 // window, through the same scene builders and the same commands as `dotnet run --project host`.
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 public class HostTests
 {
     static GameInfoController cc => GameInfoController.control;
-
-    static void Start(bool pc)
-    {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "host_" + Guid.NewGuid().ToString("N")));
-        UnityEngine.Random.InitState(1);   // one fixed run: by the game's random spawns, a rare run flies for over 15 minutes
-        Builders.Start(pc);
-    }
 
     // Runs frames until the condition holds; false if it did not within `seconds` of game time.
     static bool Until(Func<bool> condition, float seconds)
@@ -51,7 +43,7 @@ public class HostTests
     [Fact]
     public void PhoneBuildStartsInTheGameAndATouchLaunchedRunPaysCash()
     {
-        Start(pc: false);
+        NewGame.Start(pc: false);
         Assert.Equal("00_GAME", EngineHost.ActiveScene);
         Assert.True(Until(CannonReady, 15), "the cannon never got ready to shoot");
         Commands.Run("call GUIScript.clickSettings true");  // the settings button pauses, then resumes
@@ -69,7 +61,7 @@ public class HostTests
     [Fact]
     public void PcBuildStartsAGameFromTheMenuWithTheKeyboardAndGoesBackFromThePauseMenu()
     {
-        Start(pc: true);
+        NewGame.Start(pc: true);
         Assert.Equal("00_MAIN_MENU", EngineHost.ActiveScene);
         EngineHost.RunFrames(200);
         Commands.Run("key Return");                         // "campaign" is selected first

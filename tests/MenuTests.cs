@@ -3,7 +3,6 @@
 // and the shop's goodies title text takes its Gradient colours.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Xunit;
 using Word = GameInfoController.Word;
@@ -15,9 +14,7 @@ public class MenuTests
 
     static void Start(bool pc)
     {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "menu_" + Guid.NewGuid().ToString("N")));
-        UnityEngine.Random.InitState(1);
-        Builders.Start(pc);
+        NewGame.Start(pc);
         EngineHost.RunFrames(2);
     }
 

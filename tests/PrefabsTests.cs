@@ -2,7 +2,6 @@
 // game scene, and the two shop menus opened from the game-over window.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -14,8 +13,7 @@ public class PrefabsTests
 
     static void StartPhone()
     {
-        Environment.SetEnvironmentVariable("GAME_DATA_DIR", Path.Combine(Path.GetTempPath(), "prefabs_" + Guid.NewGuid().ToString("N")));
-        Builders.Start(false);
+        NewGame.Start(false);
         EngineHost.RunFrames(200);
     }
 
