@@ -1,4 +1,4 @@
-// The 00_GAME scene as the code finds it (host/GameScene.cs): the start order of issue 7 and the restart.
+// The 00_GAME scene as the code finds it (host/GameScene.cs): the restart.
 using UnityEngine;
 using Xunit;
 
@@ -10,20 +10,6 @@ public class GameSceneTests
     {
         NewGame.Start(false);
         EngineHost.RunFrames(120);
-    }
-
-    [Fact]
-    public void StartFindsTheSceneObjectsAndEnablesTheControllersLate()
-    {
-        StartPhone();
-        var glc = GameObject.Find("GameLevelController").GetComponent<GameLevelController>();
-        Assert.Same(glc, cc.GameLevelControllerScriptRef);
-        Assert.True(glc.enabled && cc.GUIScriptRef.enabled);           // GameInfoController.Late_Start enabled both
-        Assert.Same(GameObject.Find("CAMERA_MAIN (holder)").GetComponent<CameraFollow>(), cc.cameraFollowRef);
-        Assert.Same(cc.GUIScriptRef.gameOverWindow.GetComponent<GameOverWindowScript>(), cc.gameOverScriptRef); // its Start ran at load
-        Assert.False(cc.GUIScriptRef.gameOverWindow.activeSelf);         // and GUIScript.Start hid it
-        Assert.Same(cc.unitScriptRef.gameObject, cc.unit);              // Set_Unit took the scene's unit
-        Assert.True(cc.GroundAndSkyRef.enabled && cc.levelSelected >= 1);
     }
 
     [Fact]

@@ -46,6 +46,7 @@ public class HostTests
         NewGame.Start(pc: false);
         Assert.Equal("00_GAME", EngineHost.ActiveScene);
         Assert.True(Until(CannonReady, 15), "the cannon never got ready to shoot");
+        Assert.False(cc.GUIScriptRef.gameOverWindow.activeSelf);       // shown for its Start, then hidden again
         Commands.Run("call GUIScript.clickSettings true");  // the settings button pauses, then resumes
         Assert.True(cc.isPaused);
         Commands.Run("call GUIScript.clickSettings false");

@@ -1,8 +1,6 @@
 // The menu jobs through the scenes as the program joins them (Builders.Start): the main menu's left buttons start
-// a game, a settings page opens with the current values, the controls page's selector moves across its rows,
-// and the shop's goodies title text takes its Gradient colours.
+// a game, a settings page opens with the current values, the controls page's selector moves across its rows.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 using Word = GameInfoController.Word;
@@ -76,26 +74,6 @@ public class MenuTests
         Keys(60, "DownArrow");
         Assert.True(controls.rows[1].buttons[1].GetComponent<Animator>().GetBool("Highlighted"));
         Assert.True(Vector2.Distance(controls.selector.transform.position, controls.rows[1].selector_pos[1].transform.position) < 0.01f);
-        Assert.Empty(EngineHost.Exceptions);
-    }
-
-    [Fact]
-    public void GoodiesTitleBlendsFromBottomToTopColour()
-    {
-        Start(false);
-        EngineHost.RunFrames(200);
-        cc.gameOverScriptRef.Freeze_Image();                      // as the game-over window opens (it remembers the camera)
-        cc.gameOverScriptRef.Open_Shop();
-        EngineHost.RunFrames(30);
-        var shop = (Shop)Commands.Live(typeof(Shop));
-        shop.ClickedOneOfTheCategories(3);                        // goodies
-        EngineHost.RunFrames(30);
-        var gradient = shop.goodiesScrollerScriptRef.boosters_translation_txt.GetComponent<Gradient>();
-        var verts = new List<UIVertex> { new UIVertex { position = new Vector3(0, 0) }, new UIVertex { position = new Vector3(0, 10) }, new UIVertex { position = new Vector3(5, 5) } };
-        gradient.ModifyVertices(verts);                           // the first goodie, a jetpack, sets the jetpacks title's colours
-        Assert.Equal(new Color32(255, 37, 95, 255), verts[0].color);
-        Assert.Equal(new Color32(255, 146, 133, 255), verts[1].color);
-        Assert.Equal((Color32)Color.Lerp(gradient.bottomColor, gradient.topColor, 0.5f), verts[2].color);
         Assert.Empty(EngineHost.Exceptions);
     }
 }

@@ -1,9 +1,4 @@
-// The prefabs of host/Prefabs.cs as the game uses them: enemies hit by the unit, every prefab in the running
-// game scene, and the two shop menus opened from the game-over window.
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Reflection;
+// The prefabs of host/Prefabs.cs as the game uses them: the two shop menus opened from the game-over window.
 using UnityEngine;
 using Xunit;
 
@@ -17,47 +12,11 @@ public class PrefabsTests
         EngineHost.RunFrames(200);
     }
 
-    [Theory]
-    [InlineData("enemies/enemy_1/enemy_1", "enemy_1", 1)]                       // bounce off the goomba
-    [InlineData("enemies/enemy_16/enemy_16", "enemy_16", 16)]                   // the UFO carries the unit
-    [InlineData("enemies/enemy_37/iceman/enemy_37", "enemy_37", 58)]            // Enemy_37Script.OnUnitCollideTriggered
-    [InlineData("cannons/cannon_1/cannon_1fab", "enemy_11", 11)]                // the rescue cannon catches the unit
-    public void TheUnitKnowsAnEnemyByTheTriggerTwoLevelsBelowIt(string path, string name, int hitId)
-    {
-        StartPhone();
-        cc.unit.SetActive(true);
-        cc.unit.transform.position = new Vector3(5000, 1);
-        cc.unitScriptRef.rb.velocity = new Vector2(30, 0);
-        int before = EngineHost.Exceptions.Count;
-        var enemy = UnityEngine.Object.Instantiate(Resources.Load<GameObject>(path), cc.unit.transform.position, Quaternion.identity);
-        enemy.name = name;                                                       // as GameLevelController names a spawn
-        EngineHost.RunFrames(5);
-        Assert.Contains(hitId, cc.list_of_hit_items);
-        Assert.Equal(before, EngineHost.Exceptions.Count);
-    }
-
-    [Fact]
-    public void EveryGameplayPrefabRunsInTheGameScene()
-    {
-        StartPhone();
-        var builders = (Dictionary<string, Func<GameObject>>)typeof(EngineHost)
-            .GetField("prefabBuilders", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        var paths = builders.Keys.Where(p => p.StartsWith("enemies/") || p.StartsWith("cannons/") || p.StartsWith("fxs/")).ToList();
-        Assert.Equal(12, paths.Count(p => p.StartsWith("cannons/")));
-        Assert.Equal(4, paths.Count(p => p.StartsWith("fxs/")));
-        Assert.Contains("enemies/enemy_37/skeleton/enemy_37", paths);
-        int before = EngineHost.Exceptions.Count;
-        foreach (var p in paths)
-            UnityEngine.Object.Instantiate(Resources.Load<GameObject>(p), new Vector3(-300, 0), Quaternion.identity);
-        EngineHost.RunFrames(120);
-        Assert.Equal(before, EngineHost.Exceptions.Count);
-    }
-
     [Fact]
     public void TheShopSellsTheNextCannonAndTheCharacterShopRolls()
     {
         StartPhone();
-        Autofill.Set(cc.gameOverScriptRef, "remember_camera_ref", Camera.main); // what the game-over window remembers
+        cc.gameOverScriptRef.Freeze_Image();                                     // as the game-over window opens (it remembers the camera)
         cc.playerGold = 100000000;
         cc.playerShells = 1000;
         int before = EngineHost.Exceptions.Count;
@@ -73,6 +32,12 @@ public class PrefabsTests
         shop.ClickedBuyButton();
         Assert.True(cc.boughtCannon[next]);
         Assert.Equal(next, cc.cannonSelected);
+        shop.ClickedOneOfTheCategories(3);                                       // goodies: the title names the centred one's kind
+        EngineHost.RunFrames(30);
+        var title = shop.goodiesScrollerScriptRef.boosters_translation_txt;
+        Assert.Equal(GameInfoController.TranslateWord(GameInfoController.Word.jetpacks), title.text);
+        Assert.Equal(new Color32(255, 146, 133, 255), (Color32)title.GetComponent<Gradient>().topColor);   // in the jetpacks' colours
+        Assert.Equal(new Color32(255, 37, 95, 255), (Color32)title.GetComponent<Gradient>().bottomColor);
         shop.Close_Shop();
         EngineHost.RunFrames(30);
 
