@@ -149,12 +149,10 @@ public static class Prefabs {
 	// cannons/cannon_N/cannon_Nfab: the root's Animator (the shoot animation), the turret with turretEnd (where the
 	// unit leaves, the aim is turret -> turretEnd), the power bar (Animator) with its mask, the hint bubble.
 	// cannon_1 is also the rescue cannon (enemy_11): a trigger for the falling unit. Cannons 3, 7 and 11 (bow,
-	// ballista, metal bow) have no script in src: their roots stay bare.
+	// ballista, metal bow) launch the unit on their arrow.
 	static void Cannon(int n) => EngineHost.RegisterPrefab($"cannons/cannon_{n}/cannon_{n}fab", () => {
-		Type script = n == 5 ? typeof(cannon_5Script) : n == 10 ? typeof(Cannon_10Script) : n == 12 ? typeof(Cannon_12Script)
-			: n == 3 || n == 7 || n == 11 ? null : typeof(CannonScript);
+		Type script = n == 5 ? typeof(cannon_5Script) : n == 10 ? typeof(Cannon_10Script) : n == 12 ? typeof(Cannon_12Script) : typeof(CannonScript);
 		var r = Make($"cannon_{n}fab", null, null, Anim);
-		if (script == null) return r;
 		var s = (MonoBehaviour)r.AddComponent(script);
 		var turret = Make("turret", r.transform);
 		turret.transform.localRotation = Quaternion.Euler(0, 0, 45);
@@ -170,7 +168,21 @@ public static class Prefabs {
 		}
 		if (n == 1) { Col(r, Box); r.AddComponent<ItemDeleterWithValue>().howFar = 20; }
 		if (n == 8) { r.AddComponent<LineRenderer>().enabled = false; r.AddComponent<cannon_8LaserScript>().enabled = false; }
-		Fill(s, "unit", "CameraFollowRef");
+		if (n == 3 || n == 7 || n == 11) Set(s, "arrowFab", Arrow());
+		if (n == 3) Set(s, "cannon_rotate_speed", 7f);   // the bow's own (the tuning file has none for it)
+		Fill(s, "unit", "CameraFollowRef", "arrowFab");
+		return r;
+	});
+	// The bows' arrow: bowArrow_Script with its joint to the unit on a weightless body (the joint carries it), its
+	// collider (not a trigger: it meets the enemies' triggers, not the unit it carries) and the sprites of speared enemies.
+	static GameObject Arrow() => Prefab("bow/arrowFab", () => {
+		var r = Make("arrowFab", null, null, Rb, typeof(HingeJoint2D), Circle, typeof(bowArrow_Script));
+		r.GetComponent<Rigidbody2D>().gravityScale = 0;
+		var s = r.GetComponent<bowArrow_Script>();
+		s.arrowToUnitJoint = r.GetComponent<HingeJoint2D>();
+		s.goombaFab = Prefab("bow/goombaFab", () => Make("goombaFab", null, null, typeof(SpriteRenderer)));
+		s.birdFab = Prefab("bow/birdFab", () => Make("birdFab", null, null, typeof(SpriteRenderer)));
+		Fill(s);
 		return r;
 	});
 

@@ -1,6 +1,7 @@
 // Stand-in for Unity's 2D physics: each fixed step a Rigidbody2D moves by its velocity, gravity and forces,
 // and overlapping colliders (circle and box, world space) where one is a trigger get OnTriggerEnter2D /
-// OnTriggerStay2D / OnTriggerExit2D. No collision response: the game's code sets the velocities.
+// OnTriggerStay2D / OnTriggerExit2D. No collision response: the game's code sets the velocities. A HingeJoint2D
+// holds its body on the connected one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -38,7 +39,18 @@ public class Rigidbody2D : Component {
 public class PhysicsMaterial2D : Object {}
 public class Collision2D {}
 public class Joint2D : Behaviour {}
-public class HingeJoint2D : Joint2D {}
+// A hinge at both bodies' origins: after each fixed step the joint's own body is held on its connected body and
+// moves with it, as a light body hung on a heavy one (the bows' weightless arrow on the unit); each turns freely.
+public class HingeJoint2D : Joint2D {
+	public Rigidbody2D connectedBody;
+	internal void Hold() {
+		var rb = GetComponent<Rigidbody2D>();
+		if (!enabled || rb == null || !Object.Alive(connectedBody)) return;
+		Vector3 at = connectedBody.transform.position;
+		rb.transform.position = new Vector3(at.x, at.y, rb.transform.position.z);
+		rb.velocity = connectedBody.velocity;
+	}
+}
 public class SpringJoint2D : Joint2D {}
 
 public abstract class Collider2D : Behaviour {
@@ -74,6 +86,7 @@ public static class Physics2D {
 	internal static void Step(float dt) {
 		var live = EngineHost.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).ToList();
 		foreach (var rb in live.OfType<Rigidbody2D>()) rb.Step(dt);
+		foreach (var joint in live.OfType<HingeJoint2D>()) joint.Hold();
 		var cols = live.OfType<Collider2D>().Where(c => c.enabled).Select(c => (c, rb: c.attachedRigidbody, s: c.Shape())).ToList();
 		var now = new HashSet<(Collider2D, Collider2D)>();
 		for (int i = 0; i < cols.Count; i++)

@@ -31,6 +31,7 @@ public class CannonScript : MonoBehaviour {
 
     public GameObject bubbleHolder;
     public bool allowed_to_be_destroyed = true;
+    public GameObject arrowFab; // the bows (cannon3, cannon7, cannon11): the arrow the unit rides
 
     public float cannon_rotate_speed;
     float	keyboard_aiming_float;
@@ -379,6 +380,22 @@ public class CannonScript : MonoBehaviour {
 					cc.cameraFollowRef.transform.position = new Vector2 (Camera.main.transform.position.x, cc.cameraFollowRef.originalYpos);
 				}
 			}
+		} else if (name == "cannon3" || name == "cannon7" || name == "cannon11") {
+			// the bow, the ballista and the metal bow (no bow rotate speed is tuned: the bow keeps its prefab's)
+			if (name == "cannon3") {
+				turretStrength = cc.bow_power;
+			} else if (name == "cannon7") {
+				turretStrength = cc.cannon_7_shoot_power;
+				cannon_rotate_speed = cc.cannon_7_rotate_speed;
+			} else {
+				turretStrength = cc.cannon_11_shoot_power;
+				cannon_rotate_speed = cc.cannon_11_rotate_speed;
+			}
+			turretLowestOffSet = -20;
+
+			keyboard_angle_max  = Mathf.Deg2Rad * 82;
+			keyboard_angle_min  = -Mathf.Deg2Rad * 12;
+			keyboard_rotate_speed = 3;
 		}
 
 		hasFinishedSettingUpSoCanShootNow = true;
@@ -496,6 +513,13 @@ public class CannonScript : MonoBehaviour {
 
 		}
 
+        if (name == "cannon3" || name == "cannon7" || name == "cannon11") {
+            // the unit rides the arrow: its joint holds it to the unit until bowArrow_Script lets go
+            GameObject arrow = (GameObject)Instantiate(arrowFab, unit.transform.position, Quaternion.identity);
+            cc.unitScriptRef.spearArrowRef = arrow.GetComponent<bowArrow_Script>();
+            cc.unitScriptRef.spearArrowRef.arrowToUnitJoint.connectedBody = cc.unitScriptRef.rb;
+        }
+
         GameInfoController.control.cameraFollowRef.objectToFollow = GameInfoController.control.unit.gameObject;
         GameInfoController.control.cameraFollowRef.originalYpos = GameInfoController.control.cameraFollowRef.rememberOriginalYPos;
         _aiming = false;
@@ -530,6 +554,9 @@ public class CannonScript : MonoBehaviour {
         if (Mathf.Abs(powerBarMaskStrengthRef.rect.height) > 98) {
             // Max strength shot
             Social_Controller.control.Perfect_Cannon_Shot_Achiv();
+            if (name == "cannon3") {
+                Social_Controller.control.Use_Bow_Achiv();
+            }
             if (cc.cannonSelected != 5) {
                 cc.GameLevelControllerScriptRef.Shot_Cannon_At_100_Percent_So_Give_Reward();
 
