@@ -37,6 +37,9 @@ public static class GameScene {
 		Level(glc, gui, ground);
 		Unit();
 		Persistent.Fade();
+		// the local notifications, as on the menu: built when this is the app's first scene (the phone build), so that
+		// a start cancels and schedules them once and a restart (a reload of this scene) does not again
+		if (GameInfoController.control == null) Autofill.Make<Notifications>("Notifications");
 	}
 
 	// "CAMERA_MAIN (holder)" [CameraFollow] > shake [ShakeScript] > Main Camera [Camera, Blur, Bloom, MoverScript].
@@ -186,6 +189,7 @@ public static class GameScene {
 		var shells = gui.buy_more_shells_window = Go("buy_more_shells_window", t, typeof(RectTransform), typeof(Buy_More_Shells_Window));
 		var bms = shells.GetComponent<Buy_More_Shells_Window>();
 		Autofill.Fill(Autofill.Arrays(bms, 4, "all_cash_booster_images"));   // one image for each of the 4 boosters
+		foreach (var image in bms.all_cash_booster_images) image.gameObject.AddComponent<Button>();   // disabled while a booster runs
 
 		// explain bow: active, script disabled (GUIScript.Start hides it and enables the script; its Start pauses the game)
 		var bow = gui.explain_bow_window_scr = Go("explain_bow_window", t, typeof(RectTransform), typeof(Explain_Bow_Window_Script)).GetComponent<Explain_Bow_Window_Script>();
@@ -224,7 +228,8 @@ public static class GameScene {
 
 		// the screenshot record text sits in a box moved to the top right corner
 		gui.screenshot_txt_number_record = Go("screenshot_txt_number_record", Go("screenshot_record_box", t, typeof(RectTransform)).transform, typeof(RectTransform)).transform;
-		gui.thanks_for_activating_prestige_window = Off(Go("thanks_for_activating_prestige_window", t, typeof(RectTransform)));
+		gui.thanks_for_activating_prestige_window = Off(Go("thanks_for_activating_prestige_window", t, typeof(RectTransform), typeof(PrestigeHasBeenActivatedMessage)));
+		Autofill.Fill(gui.thanks_for_activating_prestige_window.GetComponent<PrestigeHasBeenActivatedMessage>());
 		gui.loading_circle = Go("loading_circle", t, typeof(RectTransform), typeof(Image));
 		gui.guns_cannons_flash = Go("guns_cannons_flash", t, typeof(RectTransform), typeof(Image), typeof(Animator)).GetComponent<Image>();
 		gui.guns_cannons_flash_anim = gui.guns_cannons_flash.GetComponent<Animator>();
@@ -261,7 +266,8 @@ public static class GameScene {
 		});
 		w.distanceReachedTXTTranslation = Go("distanceReachedTXTTranslation", t, typeof(RectTransform), typeof(Text), typeof(LetterSpacing)).GetComponent<Text>();
 		w.smallstar_char_animator = Go("smallstar_char", t, typeof(RectTransform), typeof(Animator)).GetComponent<Animator>();
-		w.cash_booster_ended_window = Off(Go("cash_booster_ended_window", t, typeof(RectTransform)));
+		w.cash_booster_ended_window = Off(Go("cash_booster_ended_window", t, typeof(RectTransform), typeof(Cash_Booster_Ended_Window)));
+		Autofill.Fill(w.cash_booster_ended_window.GetComponent<Cash_Booster_Ended_Window>());
 		w.plus_icon_and_tick = new[] { Autofill.Asset<Sprite>("plus_icon"), Autofill.Asset<Sprite>("tick_icon") };
 		w.ad_button = Ui<Button>("ad_button", Chain(t, "ad_holder", "ad_box"));
 		w.specialoffer_button = Ui<Button>("specialoffer_button", Chain(t, "specialoffer_holder", "specialoffer_box"));

@@ -24,7 +24,7 @@ public static class Persistent {
 	// Time_Controller starts disabled: GameInfoController.Awake enables it on the object it keeps.
 	static void GameInfo() {
 		var go = Autofill.Make("GameInfoController", null, null, typeof(GameInfoController), typeof(Time_Controller),
-			typeof(AudioController), typeof(Social_Controller), typeof(ControlsManagerPC));
+			typeof(AudioController), typeof(Social_Controller), typeof(ControlsManagerPC), typeof(Soomla_Store_Controller));
 		go.GetComponent<Time_Controller>().enabled = false;
 		var gic = go.GetComponent<GameInfoController>();
 		gic.PC_VERSION = Builders.PcVersion;
@@ -37,7 +37,7 @@ public static class Persistent {
 		gic.tap_for_shoot_tutorial = Autofill.Prefab("host/tap_for_shoot_tutorial", () => new GameObject("tap_for_shoot_tutorial", typeof(SpriteRenderer)));
 		gic.random_spiked_characters = Enumerable.Range(0, 4).Select(i => Autofill.Asset<Sprite>("spiked_character_" + i)).ToArray();
 		gic.random_screen_names = new[] { "xX_turtle_Xx", "cannonball", "shellshock", "NoScope99" }; // names on the spiked players
-		Autofill.Arrays(Autofill.Fill(go.GetComponent<AudioController>(), "guiSoundSource", "pauseGameSoundSource", "tmp_audioclip"), 6);
+		Autofill.Arrays(Autofill.Fill(go.GetComponent<AudioController>(), "guiSoundSource", "pauseGameSoundSource", "tmp_audioclip", "musicTrack_game"), 6);   // the music track stays empty, as in the scene: the level picks it
 	}
 
 	// A menu button as the settings pages use it: Image, Animator, Canvas, Button; child 0 the selector spot, child 1 its Text.

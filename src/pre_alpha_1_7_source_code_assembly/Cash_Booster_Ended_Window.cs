@@ -17,6 +17,11 @@ public class Cash_Booster_Ended_Window : MonoBehaviour {
 	
 	}//Start
 	
+	// the OK button
+	public void Clicked_Ok(){
+		AudioController.control.clickMenuSound();
+		gameObject.SetActive(false);
+	}
 
 
 	void Set_Words(){
