@@ -28,6 +28,10 @@ public static class Persistent {
 		go.GetComponent<Time_Controller>().enabled = false;
 		var gic = go.GetComponent<GameInfoController>();
 		gic.PC_VERSION = Builders.PcVersion;
+		if (Builders.Amazon) {   // the Amazon build's scene: its platform, and GameCircle's object (Awake looks for its tag)
+			gic.ANDROIDPLATFORM = GameInfoController.AndroidPlatform.Amazon;
+			Autofill.Make("GameCircleManager", null, "amazon_prefab");
+		}
 		gic.always_show_various_windows_for_translation_testing = false; // a test mode: the release scene has it off
 		gic.tutorial_active_so_pause_any_activity = false; // nothing in the code clears it, and while set the cannon never shoots
 		// the inspector sets only art here; every other engine reference is found at run time

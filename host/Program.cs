@@ -1,7 +1,8 @@
-// The start: plays Unity's part. `host` = phone build from 00_GAME, `host pc` = PC build from 00_MAIN_MENU.
+// The start: plays Unity's part. `host` = phone build from 00_GAME, `host pc` = PC build from 00_MAIN_MENU,
+// `host amazon` = the phone build for Amazon's store (GameCircle instead of Google Play); `seed N` = a repeatable run.
 // Commands on standard input, one a line: frames N | call Class.Method [args] | key KeyCode | click X Y |
-// show Class.member | quit (end of input and the game's Application.Quit quit too). Each prints one line;
-// the game's log and logged exceptions go to standard output.
+// hold X Y N | pause true|false | show Class.member | quit (end of input and the game's Application.Quit quit too).
+// Each prints one line; the game's log and logged exceptions go to standard output.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,9 +13,11 @@ using UnityEngine;
 
 public static class Program {
 	public static void Main(string[] args) {
-		bool pc = args.Contains("pc");
-		Builders.Start(pc);
-		Console.WriteLine($"host: {(pc ? "PC" : "phone")} build, scene {EngineHost.ActiveScene}");
+		bool pc = args.Contains("pc"), amazon = args.Contains("amazon");
+		int seed = Array.IndexOf(args, "seed");   // `seed N`: the random numbers seeded, so the same commands play the same run
+		if (seed >= 0) UnityEngine.Random.InitState(int.Parse(args[seed + 1]));
+		Builders.Start(pc, amazon);
+		Console.WriteLine($"host: {(pc ? "PC" : amazon ? "phone (Amazon)" : "phone")} build, scene {EngineHost.ActiveScene}");
 		for (string line; !EngineHost.QuitRequested && (line = Console.ReadLine()) != null && Commands.Run(line) != null;) {}
 	}
 }
@@ -48,10 +51,16 @@ public static class Commands {
 			case "click":
 				EngineHost.Click(new Vector2(Num(w[1]), Num(w[2])));
 				return $"click at {w[1]} {w[2]} next frame";
+			case "hold":
+				EngineHost.Hold(new Vector2(Num(w[1]), Num(w[2])), int.Parse(w[3]));
+				return $"hold at {w[1]} {w[2]} for {w[3]} frames from the next frame";
+			case "pause":
+				EngineHost.Pause(bool.Parse(w[1]));
+				return $"OnApplicationPause({w[1]}) sent";
 			case "call": return Call(w[1], w.Skip(2).ToArray());
 			case "show": return Show(w[1]);
 		}
-		return $"unknown command '{w[0]}' (frames N, call Class.Method [args], key KeyCode, click X Y, show Class.member, quit)";
+		return $"unknown command '{w[0]}' (frames N, call Class.Method [args], key KeyCode, click X Y, hold X Y N, pause true|false, show Class.member, quit)";
 	}
 
 	static float Num(string s) => float.Parse(s, CultureInfo.InvariantCulture);

@@ -43,7 +43,14 @@ public static class EngineHost {
 	public static void RegisterPrefab(string path, Func<GameObject> build) => prefabBuilders[path] = build;
 	public static void LoadFirstScene(string name) { firstScene = name; BuildScene(name); }
 	public static void HoldKey(KeyCode key) => Input.pendingKeys.Add(key);
-	public static void Click(Vector2 screenPoint) => Input.pendingClick = screenPoint;
+	public static void Click(Vector2 screenPoint) => Hold(screenPoint, 1);
+	// Touch 0 and mouse button 0 down at that point from the next frame for `frames` frames, then up.
+	public static void Hold(Vector2 screenPoint, int frames) { Input.pendingClick = screenPoint; Input.pendingFrames = frames; }
+	// Unity's OnApplicationPause: the app goes to the background (true) or comes back (false); sent to the behaviours
+	// on active objects, as the physics messages are.
+	public static void Pause(bool paused) {
+		foreach (var b in behaviours.ToList()) if (b.awoken && !b.destroyed && b.go.activeInHierarchy) Send(b, "OnApplicationPause", paused);
+	}
 	public static void RunFrames(int n) { for (int i = 0; i < n; i++) Frame(); }
 
 	// Build index 0 is the first scene, the other registered scenes follow in registration order.

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Input: holds, for one frame, what the host set through EngineHost.HoldKey and
 // EngineHost.Click (keys, mouse button 0 and touch 0). Axes: "Horizontal"/"Vertical" from the arrow and
 // WASD keys, "Mouse X"/"Mouse Y" from the mouse movement; there is no scroll wheel.
+// EngineHost.Hold keeps mouse button 0 and touch 0 down for N frames (touch phase Began, then Stationary).
 using System.Collections.Generic;
 using System.Linq;
 
@@ -15,18 +16,24 @@ public struct Touch {
 public static class Input {
 	internal static readonly HashSet<KeyCode> pendingKeys = new HashSet<KeyCode>();
 	internal static Vector2? pendingClick;
+	internal static int pendingFrames = 1;   // frames the next click stays down
 	static HashSet<KeyCode> held = new HashSet<KeyCode>(), before = new HashSet<KeyCode>();
-	static TouchPhase? touch;   // touch 0 follows the clicks: Began, then Ended the frame after
+	static TouchPhase? touch;   // touch 0 follows the clicks: Began, Stationary while held, then Ended the frame after
+	static int downLeft;        // frames the touch stays down after this one
 	static Vector3 mouse, mouseBefore;
 
 	internal static void BeginFrame() {
 		before = held; held = new HashSet<KeyCode>(pendingKeys); pendingKeys.Clear();
 		mouseBefore = mouse;
-		touch = touch == TouchPhase.Began ? TouchPhase.Ended : (TouchPhase?)null;
-		if (pendingClick is Vector2 p) { mouse = p; held.Add(KeyCode.Mouse0); touch = TouchPhase.Began; pendingClick = null; }
+		if (downLeft > 0) { downLeft--; held.Add(KeyCode.Mouse0); touch = TouchPhase.Stationary; }
+		else touch = touch == TouchPhase.Began || touch == TouchPhase.Stationary ? TouchPhase.Ended : (TouchPhase?)null;
+		if (pendingClick is Vector2 p) {
+			mouse = p; held.Add(KeyCode.Mouse0); touch = TouchPhase.Began; downLeft = pendingFrames - 1; pendingClick = null; pendingFrames = 1;
+		}
 	}
 	internal static void Reset() {
 		pendingKeys.Clear(); pendingClick = null; held.Clear(); before.Clear(); touch = null; mouse = mouseBefore = Vector3.zero;
+		pendingFrames = 1; downLeft = 0;
 	}
 
 	public static bool GetKey(KeyCode key) => held.Contains(key);
