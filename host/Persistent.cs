@@ -26,6 +26,7 @@ public static class Persistent {
 		var go = Autofill.Make("GameInfoController", null, null, typeof(GameInfoController), typeof(Time_Controller),
 			typeof(AudioController), typeof(Social_Controller), typeof(ControlsManagerPC), typeof(Soomla_Store_Controller));
 		go.GetComponent<Time_Controller>().enabled = false;
+		if (Builders.PcVersion) go.AddComponent<SteamManager>();   // Steam, with a local user, on the PC build only
 		var gic = go.GetComponent<GameInfoController>();
 		gic.PC_VERSION = Builders.PcVersion;
 		if (Builders.Amazon) {   // the Amazon build's scene: its platform, and GameCircle's object (Awake looks for its tag)
@@ -106,20 +107,26 @@ public static class Persistent {
 
 		sc.achivs_window = Window("achivs_window", root);
 		var ach = sc.achivs_window.AddComponent<AchievementsWindowPC>();
-		ach.achivButtonFab = Autofill.Prefab("host/achiv_button", () => ItemButton("achiv_button", typeof(SpriteRenderer), typeof(SpriteRenderer)));
+		ach.achivButtonFab = Autofill.Prefab("host/achiv_button", () => {   // Canvas, EventTrigger, Animator; child 0 > the sprite, its lock
+			var b = new GameObject("achiv_button", typeof(RectTransform), typeof(Canvas), typeof(EventTrigger), typeof(Animator));
+			var holder = Autofill.Make("holder", b.transform);
+			Autofill.Make("sprite", holder.transform, null, typeof(SpriteRenderer));
+			Autofill.Make("lock", holder.transform, null, typeof(SpriteRenderer));
+			return b;
+		});
 		ach.achivSprites = Enumerable.Range(0, 79).Select(i => Autofill.Asset<Sprite>("achiv_" + i)).ToArray();
 		Autofill.Fill(ach);
 
 		sc.leaderboards_window = Window("leaderboards_window", root);
 		var first = Autofill.Make<LeaderboardsFirstPagePC>("first_page", sc.leaderboards_window.transform);
-		first.secondPage = Autofill.Make("second_page", sc.leaderboards_window.transform, null, typeof(SecondPageLeaderboards));
+		first.secondPage = Autofill.Make("second_page", sc.leaderboards_window.transform, null, typeof(LapinerTools.Steam.UI.SteamLeaderboardsUI), typeof(SecondPageLeaderboards));
 		Autofill.Fill(first.secondPage.GetComponent<SecondPageLeaderboards>());
 		first.leaderboardFAB = Autofill.Prefab("host/leaderboard_button", () => ItemButton("leaderboard_button", typeof(Text), typeof(SpriteRenderer)));
 		first.images = Enumerable.Range(0, 4).Select(i => Autofill.Asset<Sprite>("leaderboard_" + i)).ToArray();
 		Autofill.Fill(first);
 	}
 
-	// The achievement and leaderboard buttons: Canvas + EventTrigger, child 0 > child 0 (Animator) > the two given parts.
+	// The leaderboard buttons: Canvas + EventTrigger, child 0 > child 0 (Animator) > the two given parts.
 	static GameObject ItemButton(string name, Type part0, Type part1) {
 		var b = new GameObject(name, typeof(RectTransform), typeof(Canvas), typeof(EventTrigger));
 		var inner = Autofill.Make("button", Autofill.Make("holder", b.transform).transform, null, typeof(Animator));

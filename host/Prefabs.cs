@@ -217,7 +217,8 @@ public static class Prefabs {
 	static GameObject Shop() {
 		var s = Ui("shop (delete this from scene)", null, typeof(Shop), Aud).GetComponent<Shop>();
 		Transform t = s.transform;
-		var three = Canvas("threeBtnsWindow", t, Anim, typeof(ChildsMany), typeof(ThreeButtonsControllerForPC));
+		var three = Canvas("threeBtnsWindow", t, Anim, typeof(ChildsMany), typeof(ThreeButtonsControllerForPC), typeof(animationdisablerScript));
+		three.GetComponent<Animator>().clipEndEvents["3windowsGoUpAnimation"] = "DisableObject";   // gone up: off, so confirm buys
 		var buttons = new[] { "cannons", "guns", "goodies" }.Select(n => MenuButton(n, three.transform)).ToArray();
 		three.GetComponent<ChildsMany>().child = buttons;
 		s.threeButtonsControlsPCref = three.GetComponent<ThreeButtonsControllerForPC>();
@@ -246,6 +247,8 @@ public static class Prefabs {
 		foreach (var f in new[] { "selectorGuns", "selectorCannons", "selectorGoodies1", "selectorGoodies2", "selectorGoodies3", "selectorGoodies4" })
 			Set(s, f, Make(f, t, null, typeof(SpriteRenderer)));
 		s.buy_equip_equipped_sprites_english = Sprites("buy_equip_equipped", 3);
+		s.prestige_warning_msg = PrestigeWindow("prestige_warning_msg", s, typeof(PrestigeWindowControlsPC));
+		s.prestige_activate_confirm_window = PrestigeWindow("prestige_activate_confirm_window", s, typeof(PrestigeConfirmWIndowPC));
 		// what the shop reaches through a parent: each in a holder of its own
 		s.prestige_blackout_fade_animation = Canvas("prestige_blackout_fade_animation", Ui("prestige_blackout", t).transform).GetComponent<Canvas>();
 		s.titletxt = Ui("titletxt", Ui("title_holder", t).transform, typeof(Text)).GetComponent<Text>();
@@ -256,12 +259,26 @@ public static class Prefabs {
 		return s.gameObject;
 	}
 
+	// A prestige window (the warning, the are-you-sure), off until the shop shows it: its keys' script with the shop
+	// and the CANCEL and OK buttons it reads.
+	static GameObject PrestigeWindow(string name, Shop s, Type keys) {
+		var w = Ui(name, s.transform, keys);
+		var buttons = new[] { "CANCEL_BTN", "OK_BTN" }.Select(n => Ui(n, w.transform, Anim)).ToArray();
+		var k = w.GetComponent(keys);
+		Set(k, "shopref", s); Set(k, "buttons", buttons); Set(k, "buttonAnimators", buttons.Select(b => b.GetComponent<Animator>()).ToArray());
+		w.SetActive(false);
+		return w;
+	}
+
 	static GameObject CharShop() {
 		var c = Ui("charshop", null, typeof(characterShop), Aud).GetComponent<characterShop>();
 		var s = c.charScrollerScriptRef = Scroller<characterScroller>("charScroller", c.transform, 51, 4);
 		s.charShopRef = c;
-		s.rollBtn = Canvas("rollBtn", Ui("roll_holder", c.transform, Anim).transform, typeof(Image), typeof(Button));
-		s.buyBtn.transform.SetParent(Ui("buy_holder", c.transform, Anim).transform, false);
+		s.rollBtn = Canvas("rollBtn", Ui("ROLL_BTN", c.transform, Anim).transform, typeof(Image), typeof(Button));
+		s.buyBtn.transform.SetParent(Ui("SELECT_BTN", c.transform, Anim).transform, false);
+		var keys = c.gameObject.AddComponent<CharshopButtonsPC>();   // SELECT and ROLL by keys, Escape goes back
+		keys.charshopref = c;
+		keys.buttons = new[] { s.buyBtn.transform.parent.gameObject, s.rollBtn.transform.parent.gameObject };
 		s.plain_bg = Ui("plain_bg", Canvas("bg_canvas", c.transform).transform, typeof(Image)).GetComponent<Image>();
 		s.name_sprite_renderer = Make<SpriteRenderer>("name_sprite_renderer", Ui("name_holder", c.transform, Anim).transform);
 		s.char_colors_plain = new Color[51]; s.char_colors_toplayer = new Color[51];

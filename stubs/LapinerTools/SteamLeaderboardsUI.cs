@@ -1,7 +1,9 @@
 // Stand-in for LapinerTools' Steam leaderboards UI (LapinerTools.Steam.UI.SteamLeaderboardsUI and the
-// LapinerTools.Steam.Data event arguments). Steam is not running here, so an upload reaches no leaderboard:
-// it is logged and its callback is not called, as the plugin does when Steam is not initialised.
+// LapinerTools.Steam.Data event arguments). Steam runs with a local user (see Steamworks.cs): an upload keeps the
+// user's best score on that leaderboard in memory and calls back; showing the scores around the user logs the
+// kept entries (the local user's is the only one).
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace LapinerTools.Steam.Data
@@ -17,15 +19,22 @@ namespace LapinerTools.Steam.UI
 
     public class SteamLeaderboardsUI : MonoBehaviour
     {
+        static readonly Dictionary<string, int> best = new Dictionary<string, int>();   // leaderboard -> the user's best score
+
         // The UI component of the scene, if one was added.
         public static SteamLeaderboardsUI Instance { get; private set; }
 
         void Awake() => Instance = this;
 
-        public static void UploadScore(string leaderboardName, int score, Action<LeaderboardsUploadedScoreEventArgs> onUploaded) =>
-            Debug.Log($"Steam is not running: score {score} for leaderboard '{leaderboardName}' not uploaded");
+        public static void UploadScore(string leaderboardName, int score, Action<LeaderboardsUploadedScoreEventArgs> onUploaded)
+        {
+            if (!best.TryGetValue(leaderboardName, out int kept) || score > kept) best[leaderboardName] = score;
+            Debug.Log($"Steam: score {score} uploaded to leaderboard '{leaderboardName}' (best {best[leaderboardName]})");
+            onUploaded?.Invoke(new LeaderboardsUploadedScoreEventArgs());
+        }
 
         public void DownloadScoresAroundUser(string leaderboardName, int range) =>
-            Debug.Log($"Steam is not running: scores around the user on '{leaderboardName}' not downloaded");
+            Debug.Log($"Steam: leaderboard '{leaderboardName}', scores around the user: "
+                + (best.TryGetValue(leaderboardName, out int score) ? $"1. local user {score}" : "none"));
     }
 }

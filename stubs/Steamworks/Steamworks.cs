@@ -1,11 +1,19 @@
 // Stand-in for Steamworks.NET (Steamworks namespace) and the global SteamManager of its sample.
-// A plain stand-in for a service that is not rebuilt: Steam is not running here, so SteamManager.Initialized
-// is false and every Steam call fails (returns false), as the Steam API does without a running client; each is logged.
+// A plain stand-in for a service that is not rebuilt: Steam runs with a local user. SteamManager is a component of the
+// PC build's persistent objects and SteamManager.Initialized is true once it has woken. The user's achievements are
+// kept in memory for the run of the program (SetAchievement, GetUserAchievement); setting and storing them is logged.
+using System.Collections.Generic;
 using UnityEngine;
 
 public class SteamManager : MonoBehaviour
 {
-    public static bool Initialized => false;
+    static SteamManager instance;
+    public static bool Initialized => instance != null;   // a destroyed manager compares equal to null
+
+    void Awake()
+    {
+        if (instance == null) instance = this;
+    }
 }
 
 namespace Steamworks
@@ -14,28 +22,30 @@ namespace Steamworks
 
     public static class SteamUser
     {
-        public static CSteamID GetSteamID()
-        {
-            Debug.Log("Steam is not running: GetSteamID gives no user");
-            return new CSteamID();
-        }
+        public static CSteamID GetSteamID() => new CSteamID();   // the local user
     }
 
     public static class SteamUserStats
     {
-        public static bool SetAchievement(string pchName) => NotRunning("SetAchievement " + pchName);
-        public static bool StoreStats() => NotRunning("StoreStats");
+        static readonly HashSet<string> achieved = new HashSet<string>();   // the local user's unlocked achievements
+
+        public static bool SetAchievement(string pchName)
+        {
+            achieved.Add(pchName);
+            Debug.Log($"Steam: achievement '{pchName}' unlocked");
+            return true;
+        }
+
+        public static bool StoreStats()
+        {
+            Debug.Log($"Steam: stats stored ({achieved.Count} achievements unlocked)");
+            return true;
+        }
 
         public static bool GetUserAchievement(CSteamID steamIDUser, string pchName, out bool pbAchieved)
         {
-            pbAchieved = false;
-            return NotRunning("GetUserAchievement " + pchName);
-        }
-
-        static bool NotRunning(string call)
-        {
-            Debug.Log("Steam is not running: " + call + " failed");
-            return false;
+            pbAchieved = achieved.Contains(pchName);
+            return true;
         }
     }
 }

@@ -14,6 +14,7 @@ public static class EngineHost {
 	internal static readonly List<GameObject> objects = new List<GameObject>();        // every GameObject in the scene
 	internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 	static readonly List<Coroutine> coroutines = new List<Coroutine>();
+	internal static readonly List<Animator> clipsPlayed = new List<Animator>();   // clips with an end event, played this frame
 	static readonly List<(Object obj, double at)> destroyQueue = new List<(Object, double)>();
 	static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 	static readonly Dictionary<string, Func<GameObject>> prefabBuilders = new Dictionary<string, Func<GameObject>>();
@@ -33,7 +34,7 @@ public static class EngineHost {
 		foreach (var go in objects.ToList()) go.destroyed = true;
 		foreach (var b in behaviours) b.destroyed = true;
 		foreach (var a in assets.Values.OfType<GameObject>()) a.destroyed = true;
-		objects.Clear(); behaviours.Clear(); coroutines.Clear(); destroyQueue.Clear(); assets.Clear(); exceptions.Clear();
+		objects.Clear(); behaviours.Clear(); coroutines.Clear(); destroyQueue.Clear(); clipsPlayed.Clear(); assets.Clear(); exceptions.Clear();
 		Physics2D.contacts.Clear();
 		firstScene = pendingScene = null; ActiveScene = ""; QuitRequested = false; fixedTimeLeft = 0; deferMessages = 0;
 		Time.Reset(); Input.Reset(); Screen.Reset(); Application.Reset(); PlayerPrefs.Reset();
@@ -95,6 +96,10 @@ public static class EngineHost {
 		Resume(Coroutine.Phase.Update);
 		Each("LateUpdate"); Each("OnGUI");
 		Resume(Coroutine.Phase.EndOfFrame);
+		foreach (var a in clipsPlayed.Distinct().ToList())   // a clip's end event calls its function on the scripts of the animator's object
+			if (Object.Alive(a) && a.enabled && a.go.activeInHierarchy && a.clipEndEvents.TryGetValue(a.stateName, out string f))
+				foreach (var b in a.go.components.OfType<MonoBehaviour>().ToList()) Send(b, f);
+		clipsPlayed.Clear();
 		for (int i = 0; i < destroyQueue.Count;)   // Destroy takes effect at the end of the frame
 			if (destroyQueue[i].at <= Time.now) { var o = destroyQueue[i].obj; destroyQueue.RemoveAt(i); Kill(o); } else i++;
 		if (pendingScene != null) {

@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine's renderers, Camera, Canvas, Animator, ParticleSystem, GUI and the art assets
 // (Sprite, Material, Texture2D, RenderTexture, Font, RuntimeAnimatorController). Plain holders: they keep
-// what is set and draw nothing. Camera converts screen/viewport/world points for an orthographic camera.
+// what is set and draw nothing (an Animator runs the end event of the clips the host gives one). Camera converts
+// screen/viewport/world points for an orthographic camera.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -84,7 +85,10 @@ public class Animator : Behaviour {
 	public RuntimeAnimatorController runtimeAnimatorController { get; set; }
 	// the stand-in's record of the state last played (Unity would run its animation)
 	public string stateName { get; private set; }
-	public void Play(string name, int layer = -1, float normalizedTime = 0) { stateName = name; }
+	// the event at the end of a clip (clip name -> function), for the clips whose end the game relies on: the animation
+	// asset's data, set by the host; the function runs on the object's scripts at the end of the frame the clip is played
+	public readonly Dictionary<string, string> clipEndEvents = new Dictionary<string, string>();
+	public void Play(string name, int layer = -1, float normalizedTime = 0) { stateName = name; if (clipEndEvents.ContainsKey(name)) EngineHost.clipsPlayed.Add(this); }
 	public void SetBool(string name, bool value) => bools[name] = value;
 	public bool GetBool(string name) => bools.TryGetValue(name, out bool b) && b;
 }

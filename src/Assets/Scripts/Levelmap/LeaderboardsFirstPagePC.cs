@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
+using System.Collections;
 
 public class LeaderboardsFirstPagePC : MonoBehaviour
 {
@@ -315,7 +316,7 @@ public class LeaderboardsFirstPagePC : MonoBehaviour
 				}
 				if (ControlsManager.ControlsManagerPC.control.GetButtonDown(ControlsManager.ControlsManagerPC.ButtonTypes.cancel))
 				{
-					CloseLeaderboards();	
+					StartCoroutine(DelayCloseLeaderboards()); //at the end of the frame, as the achievements window closes: the key is not the game's too
 				}
 				
 				
@@ -328,6 +329,12 @@ public class LeaderboardsFirstPagePC : MonoBehaviour
 			click_delayer = 10;
 		}
 	
+	}
+
+	IEnumerator DelayCloseLeaderboards()
+	{
+		yield return new WaitForEndOfFrame();
+		CloseLeaderboards();
 	}
 
 	public void CloseLeaderboards()

@@ -44,7 +44,11 @@ public abstract class PCButtonList : MonoBehaviour
 	protected virtual void Update()
 	{
 		click_delayer += Time.deltaTime * 25f * SlowMo();
-		if (AllowedToControl() && ControlsManagerPC.control.AnyKeyDown())
+		if (!AllowedToControl())
+		{
+			click_delayer = 0; //a window over this one has the keys: they come back from the next frame, not with the key that closes it
+		}
+		else if (ControlsManagerPC.control.AnyKeyDown())
 		{
 			if (click_delayer > 10f)
 			{
