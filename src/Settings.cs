@@ -342,6 +342,7 @@ public class Settings: MonoBehaviour {
 			mute_txt.text=GameInfoController.TranslateWord(GameInfoController.Word.Mute_Audio);
 			GameInfoController.control.all_sounds_muted=false;
 		}
+		GameInfoController.control.Save();
 	}
 
 	public void Clicked_Log_In() {

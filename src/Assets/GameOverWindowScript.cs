@@ -1401,7 +1401,8 @@ cgu >= cc.chestbomb_3_price && !cc.boughtGoodies[13] && cc.boughtGoodies[12])
     {
         Debug.Log("Completed video with reward: " + reward);
 
-        WatchedAdFinished();
+        if (location == CBLocation.GameOver)
+            WatchedAdFinished();
     }
 
     void OnEnable()

@@ -12,7 +12,7 @@ public class Enemy_16Script : MonoBehaviour
         rb = GetComponent<Rigidbody2D>();
     }
 
-    // The UFO has beamed up the slow unit (parented to it by UnitScript) and carries it forward at speedX.
+    // The UFO has beamed up the slow unit (parented to it by UnitScript) and carries it forward at speedX (it lets go where it is once the game is over).
     public IEnumerator doTheDelivery(float speedX)
     {
         UnitScript unit = GameInfoController.control.unitScriptRef;
@@ -23,8 +23,11 @@ public class Enemy_16Script : MonoBehaviour
         unit.rb.isKinematic = true;
         unit.rb.velocity = Vector2.zero;
         rb.velocity = new Vector2(speedX, 0f);
-        yield return new WaitForSeconds(deliveryTime);
+        for (float t = 0f; t < deliveryTime && !GameInfoController.control.gameOver; t += Time.deltaTime)
+            yield return null;
         unit.transform.SetParent(null);
+        if (GameInfoController.control.gameOver)
+            yield break;
         unit.rb.isKinematic = false;
         unit.rb.velocity = rb.velocity;
         unit.somethingIsCarryingUnit = false;
