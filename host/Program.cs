@@ -96,8 +96,11 @@ public static class Commands {
 		if (r is IEnumerator e && live != null) live.StartCoroutine(e);
 		return $"called {type.Name}.{name}({string.Join(", ", args)})" + (m.ReturnType == typeof(void) ? "" : $" = {Format(r)}");
 	}
+	// An enum value, a string, a named static value of the type (e.g. CBLocation's IAPStore) or a number/bool.
 	static object Parse(string s, Type t) =>
-		t.IsEnum ? Enum.Parse(t, s, true) : t == typeof(string) ? s : Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
+		t.IsEnum ? Enum.Parse(t, s, true) : t == typeof(string) ? s
+		: t.GetField(s, BindingFlags.Public | BindingFlags.Static) is FieldInfo f && f.FieldType == t ? f.GetValue(null)
+		: Convert.ChangeType(s, t, CultureInfo.InvariantCulture);
 
 	// Prints a field or property of the live component (static ones too), as the inspector shows it.
 	static string Show(string spec) {

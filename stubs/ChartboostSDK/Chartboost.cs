@@ -1,5 +1,6 @@
 // Stand-in for the Chartboost Unity SDK (ChartboostSDK). A plain stand-in for a service that is not rebuilt:
-// no ad is ever loaded or shown, so no rewarded video completes; showing one is logged.
+// no ad is ever loaded or shown; showing one is logged. A rewarded video completes only when a caller (a test)
+// raises the SDK's completion itself, as the SDK's native side would.
 using System;
 using UnityEngine;
 
@@ -16,9 +17,10 @@ namespace ChartboostSDK
 
     public static class Chartboost
     {
-#pragma warning disable CS0067 // never raised: no ad completes
         public static event Action<CBLocation, int> didCompleteRewardedVideo;
-#pragma warning restore CS0067
+
+        // Where the SDK's native side reports a completed video: raises didCompleteRewardedVideo.
+        public static void didCompleteRewardedVideoEvent(CBLocation location, int reward) => didCompleteRewardedVideo?.Invoke(location, reward);
 
         public static void showRewardedVideo(CBLocation location)
             => Debug.Log($"Chartboost: no rewarded video at '{location}' (no ad is ever loaded)");

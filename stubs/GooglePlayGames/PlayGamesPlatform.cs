@@ -1,9 +1,11 @@
 // Stand-in for Google Play Games Services for Unity (GooglePlayGames): the platform, its configuration
 // builder and the saved-games client. A plain stand-in for a service that is not rebuilt: the platform is
 // Unity's Local platform (a local player; achievements and scores kept in memory) and the saved games are
-// kept in memory by file name with their bytes. Every call is logged.
+// kept in memory by file name with their bytes; the saved-games list is answered as a player picking the newest written.
+// Every call is logged.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using GooglePlayGames.BasicApi;
 using GooglePlayGames.BasicApi.SavedGame;
 using UnityEngine;
@@ -97,6 +99,7 @@ namespace GooglePlayGames.BasicApi.SavedGame
         public string Filename { get; internal set; }
         public string Description { get; internal set; } = "";
         public TimeSpan TotalTimePlayed { get; internal set; }
+        public DateTime LastModifiedTimestamp { get; internal set; }
         public byte[] Data { get; internal set; } = new byte[0];
     }
 
@@ -129,6 +132,7 @@ namespace GooglePlayGames.BasicApi.SavedGame
             file.Data = (byte[])updatedBinaryData.Clone();
             file.Description = updateForMetadata.UpdatedDescription ?? file.Description;
             file.TotalTimePlayed = updateForMetadata.UpdatedPlayedTime ?? file.TotalTimePlayed;
+            file.LastModifiedTimestamp = DateTime.UtcNow;
             Debug.Log($"PlayGames saved games: wrote '{file.Filename}' ({file.Data.Length} bytes, {file.Description})");
             callback(SavedGameRequestStatus.Success, file);
         }
@@ -141,12 +145,13 @@ namespace GooglePlayGames.BasicApi.SavedGame
             completedCallback(SavedGameRequestStatus.Success, data);
         }
 
-        // No one is here to pick from the list: it is shown in the log and closed.
+        // The list is answered as a player picking the newest saved game written (none written: closed, nothing selected).
         public void ShowSelectSavedGameUI(string uiTitle, uint maxDisplayedSavedGames, bool showCreateSaveUI, bool showDeleteSaveUI, Action<SelectUIStatus, ISavedGameMetadata> callback)
         {
             if (!SignedIn("select UI")) { callback(SelectUIStatus.AuthenticationError, null); return; }
-            Debug.Log($"PlayGames saved games: '{uiTitle}': " + string.Join(", ", Files.Keys) + " (closed, nothing selected)");
-            callback(SelectUIStatus.UserClosedUI, null);
+            SavedGameFile newest = Files.Values.Where(f => f.Data.Length > 0).OrderByDescending(f => f.LastModifiedTimestamp).FirstOrDefault();
+            Debug.Log($"PlayGames saved games: '{uiTitle}': " + string.Join(", ", Files.Keys) + (newest == null ? " (closed, nothing selected)" : $" ('{newest.Filename}' selected)"));
+            callback(newest == null ? SelectUIStatus.UserClosedUI : SelectUIStatus.SavedGameSelected, newest);
         }
     }
 }

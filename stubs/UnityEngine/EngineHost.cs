@@ -30,7 +30,8 @@ public static class EngineHost {
 	public static IReadOnlyList<Exception> Exceptions => exceptions;
 	public static bool QuitRequested { get; internal set; }   // Application.Quit was called
 
-	public static void Reset() {
+	public static void Reset() {   // the old world quits: its enabled behaviours get OnDisable, as when Unity quits
+		foreach (var b in behaviours.ToList()) if (b.isOn && !b.destroyed) { b.isOn = false; Send(b, "OnDisable"); }
 		foreach (var go in objects.ToList()) go.destroyed = true;
 		foreach (var b in behaviours) b.destroyed = true;
 		foreach (var a in assets.Values.OfType<GameObject>()) a.destroyed = true;
