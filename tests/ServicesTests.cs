@@ -2,12 +2,11 @@
 // achievements a run reports, a cloud save loaded back from the settings, the mute setting kept at a restart.
 using System;
 using ChartboostSDK;
-using GooglePlayGames.BasicApi.SavedGame;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 using Xunit;
 
-public class ServicesTests : IDisposable
+public class ServicesTests
 {
     static GameInfoController cc => GameInfoController.control;
 
@@ -17,15 +16,9 @@ public class ServicesTests : IDisposable
         return condition();
     }
 
-    // The services (one account for the whole test run) forget what a test reported: no earlier score hides this
-    // test's, and this test's cloud saves are not offered to the next test's new player as a better save to load.
-    static void Forget() { Local.Scores.Clear(); Local.Achievements.Clear(); InMemorySavedGameClient.Files.Clear(); }
-    public void Dispose() => Forget();
-
     // A new player at the cannon of the phone build.
     static void Start()
     {
-        Forget();
         NewGame.Start(false);
         Assert.True(Until(() => Commands.Run("show CannonScript.hasFinishedSettingUpSoCanShootNow").EndsWith("= True")
             && !cc.fade.gameObject.activeSelf && cc.GameLevelControllerScriptRef.cannonAimingAllowed, 15), "the cannon never got ready");

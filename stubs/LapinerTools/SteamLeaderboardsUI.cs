@@ -19,7 +19,7 @@ namespace LapinerTools.Steam.UI
 
     public class SteamLeaderboardsUI : MonoBehaviour
     {
-        static readonly Dictionary<string, int> best = new Dictionary<string, int>();   // leaderboard -> the user's best score
+        internal static readonly Dictionary<string, int> best = new Dictionary<string, int>();   // leaderboard -> the user's best score
 
         // The UI component of the scene, if one was added.
         public static SteamLeaderboardsUI Instance { get; private set; }

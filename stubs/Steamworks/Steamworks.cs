@@ -27,7 +27,7 @@ namespace Steamworks
 
     public static class SteamUserStats
     {
-        static readonly HashSet<string> achieved = new HashSet<string>();   // the local user's unlocked achievements
+        internal static readonly HashSet<string> achieved = new HashSet<string>();   // the local user's unlocked achievements
 
         public static bool SetAchievement(string pchName)
         {

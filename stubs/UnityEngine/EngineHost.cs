@@ -39,6 +39,11 @@ public static class EngineHost {
 		Physics2D.contacts.Clear();
 		firstScene = pendingScene = null; ActiveScene = ""; QuitRequested = false; fixedTimeLeft = 0; deferMessages = 0;
 		Time.Reset(); Input.Reset(); Screen.Reset(); Application.Reset(); PlayerPrefs.Reset();
+		// what the service stand-ins keep in memory lives as long as the program: a new start begins with none
+		SocialPlatforms.Local.Achievements.Clear(); SocialPlatforms.Local.Scores.Clear();
+		GooglePlayGames.BasicApi.SavedGame.InMemorySavedGameClient.Files.Clear();
+		AGSAchievementsClient.Progress.Clear(); AGSLeaderboardsClient.Scores.Clear();
+		Steamworks.SteamUserStats.achieved.Clear(); LapinerTools.Steam.UI.SteamLeaderboardsUI.best.Clear();
 	}
 
 	public static void RegisterScene(string name, Action build) => scenes[name] = build;
