@@ -3,16 +3,11 @@
 using System;
 using UnityEngine;
 using Xunit;
+using static NewGame;
 
 public class BowCannonTests
 {
     static GameInfoController cc => GameInfoController.control;
-
-    static bool Until(Func<bool> condition, float seconds)
-    {
-        for (int i = 0; i < seconds * 60; i++) { if (condition()) return true; EngineHost.RunFrames(1); }
-        return condition();
-    }
 
     [Fact]
     public void TheBowLaunchesTheUnitOnItsArrowExplainsItAndTheRunEndsInTheGameOverWindow()

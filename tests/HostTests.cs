@@ -3,42 +3,11 @@
 using System;
 using UnityEngine;
 using Xunit;
+using static NewGame;
 
 public class HostTests
 {
     static GameInfoController cc => GameInfoController.control;
-
-    // Runs frames until the condition holds; false if it did not within `seconds` of game time.
-    static bool Until(Func<bool> condition, float seconds)
-    {
-        for (int i = 0; i < seconds * 60; i++) { if (condition()) return true; EngineHost.RunFrames(1); }
-        return condition();
-    }
-    static bool Is(string show) => Commands.Run("show " + show).EndsWith("= True");
-    static bool CannonReady() => Is("CannonScript.hasFinishedSettingUpSoCanShootNow") && !cc.fade.gameObject.activeSelf
-        && cc.GameLevelControllerScriptRef.cannonAimingAllowed;
-
-    // Launch with `press`, shoot the gun with the command `shoot` when the tutorial asks, wait for the landing,
-    // tap (with `press`) until the game over window has paid out; returns the cash the game over paid.
-    static int PlayRun(Action press, string shoot)
-    {
-        Assert.True(Until(CannonReady, 15), "the cannon never got ready to shoot");
-        int gold = cc.playerGold;
-        press();
-        Assert.True(Until(() => Is("CannonScript._hasShot"), 2), "the cannon did not shoot");
-        var glc = cc.GameLevelControllerScriptRef;
-        Assert.True(Until(() => {   // the first launch holds the unit twice for a tutorial: shoot the gun, then tap to steer
-            if (glc.tapobj != null && glc.tapobj.activeSelf && Time.frameCount % 30 == 0)
-                Commands.Run(cc.first_shoot_explained ? "click 1200 600" : shoot);
-            return cc.gameOver; }, 900), "the unit never landed");
-        var window = cc.GUIScriptRef.gameOverWindow;
-        Assert.True(Until(() => { if (!window.activeInHierarchy && Time.frameCount % 30 == 0) press(); return window.activeInHierarchy; }, 20),
-            "tapping did not bring the game over window");
-        Assert.True(Until(() => cc.playerGold > gold, 10), "the game over window paid nothing");
-        EngineHost.RunFrames(120);
-        return cc.playerGold - gold;
-    }
-
 
     [Fact]
     public void PhoneBuildStartsInTheGameAndATouchLaunchedRunPaysCash()
@@ -50,7 +19,7 @@ public class HostTests
         Commands.Run("call GUIScript.clickSettings true");  // the settings button pauses, then resumes
         Assert.True(cc.isPaused);
         Commands.Run("call GUIScript.clickSettings false");
-        int paid = PlayRun(() => Commands.Run("click 600 300"), "call UnitScript.clickedUnitButtonToShoot true"); // the turtle's button
+        int paid = PlayPhoneRun(); // the turtle's button
         Assert.True(paid > 0);
         int gold = cc.playerGold;
         cc.playerGold = -1;

@@ -3,6 +3,7 @@
 using System;
 using UnityEngine;
 using Xunit;
+using static NewGame;
 using Word = GameInfoController.Word;
 
 public class MenuTests
@@ -14,12 +15,6 @@ public class MenuTests
     {
         NewGame.Start(pc);
         EngineHost.RunFrames(2);
-    }
-
-    // Presses each key, then lets the menus run `frames` frames.
-    static void Keys(int frames, params string[] keys)
-    {
-        foreach (var k in keys) { Commands.Run("key " + k); EngineHost.RunFrames(frames); }
     }
 
     static void OpenSettingsFromTheMainMenu()

@@ -7,16 +7,11 @@ using System.IO;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static NewGame;
 
 public class PcMenusTests
 {
     static GameInfoController cc => GameInfoController.control;
-
-    // Presses each key, then lets the game run `frames` frames.
-    static void Keys(int frames, params string[] keys)
-    {
-        foreach (var k in keys) { Commands.Run("key " + k); EngineHost.RunFrames(frames); }
-    }
 
     // A new player's PC game by keys: campaign, then (when `fly`) the cannon fires and the unit flies for 3 s,
     // then pause and give up: the game-over panel has the keys, RETRY selected. `save` sets what the save holds

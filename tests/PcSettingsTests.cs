@@ -3,6 +3,7 @@
 // InControl stand-in listens for it), then the defaults restored.
 using UnityEngine;
 using Xunit;
+using static NewGame;
 using ControlsManager;
 
 public class PcSettingsTests
@@ -11,18 +12,13 @@ public class PcSettingsTests
     static SettingsController sc => SettingsController.control;
     static PlayerActions actions => ControlsManagerPC.control.playerActions;
 
-    static void Keys(params string[] keys)
-    {
-        foreach (var k in keys) { Commands.Run("key " + k); EngineHost.RunFrames(10); }
-    }
-
     // Once the opening fade is over: SETTINGS on the main menu, then the page at `item` (0 video, 1 audio, 2 controls).
     static void OpenSettingsPage(int item)
     {
         EngineHost.RunFrames(200);
-        Keys("DownArrow", "DownArrow", "Return");
-        for (int i = 0; i < item; i++) Keys("DownArrow");
-        Keys("Return");
+        Keys(10, "DownArrow", "DownArrow", "Return");
+        for (int i = 0; i < item; i++) Keys(10, "DownArrow");
+        Keys(10, "Return");
     }
 
     [Fact]
@@ -31,7 +27,7 @@ public class PcSettingsTests
         NewGame.Start(true);
         OpenSettingsPage(1);
         Assert.True(sc.audio_window.activeInHierarchy);
-        Keys("Return", "DownArrow", "Return");                           // music off, mute the sounds
+        Keys(10, "Return", "DownArrow", "Return");                           // music off, mute the sounds
         Assert.False(cc.music_activated);
         Builders.Start(true);
         EngineHost.RunFrames(10);
@@ -47,15 +43,15 @@ public class PcSettingsTests
     {
         NewGame.Start(true);
         OpenSettingsPage(2);
-        Keys("Return", "J");                                             // left's first key (A) listens; J is pressed
+        Keys(10, "Return", "J");                                             // left's first key (A) listens; J is pressed
         Assert.Equal("J", actions.ArrowLeft.Bindings[0].Name);
         Builders.Start(true);
         OpenSettingsPage(2);
         var controls = sc.controls_window.GetComponent<SettingsControls>();
         Assert.Equal("J", actions.ArrowLeft.Bindings[0].Name);
         Assert.Equal("J", controls.rows[0].texts[0].text);
-        for (int i = 0; i < 12; i++) Keys("DownArrow");
-        Keys("RightArrow", "Return");                                    // RESET DEFAULT, the last row's second button
+        for (int i = 0; i < 12; i++) Keys(10, "DownArrow");
+        Keys(10, "RightArrow", "Return");                                    // RESET DEFAULT, the last row's second button
         Assert.Equal("A", actions.ArrowLeft.Bindings[0].Name);
         Assert.Equal("A", controls.rows[0].texts[0].text);
         Assert.Empty(EngineHost.Exceptions);

@@ -4,19 +4,12 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static NewGame;
 
 public class PhoneInputTests
 {
     static GameInfoController cc => GameInfoController.control;
     static UnitScript unit => cc.unitScriptRef;
-
-    static bool Until(Func<bool> condition, float seconds)
-    {
-        for (int i = 0; i < seconds * 60; i++) { if (condition()) return true; EngineHost.RunFrames(1); }
-        return condition();
-    }
-    static bool CannonReady() => Commands.Run("show CannonScript.hasFinishedSettingUpSoCanShootNow").EndsWith("= True")
-        && !cc.fade.gameObject.activeSelf && cc.GameLevelControllerScriptRef.cannonAimingAllowed;
 
     // A phone game started from a save that has the shot tutorial done (on a first launch it holds the unit) and `save`
     // applied; a tap fires the cannon and the unit flies for a second.

@@ -6,17 +6,12 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static NewGame;
 using Word = GameInfoController.Word;
 
 public class PhoneWindowsTests
 {
     static GameInfoController cc => GameInfoController.control;
-
-    static void Until(Func<bool> condition, float seconds, string what)
-    {
-        for (int i = 0; i < seconds * 60 && !condition(); i++) EngineHost.RunFrames(1);
-        Assert.True(condition(), what);
-    }
 
     // What the game and the stand-ins log while `play` runs.
     static string Logged(Action play)
@@ -26,27 +21,6 @@ public class PhoneWindowsTests
         Console.SetOut(log);
         try { play(); } finally { Console.SetOut(was); }
         return log.ToString();
-    }
-
-    // One run as a phone player plays it: a tap launches, the first launch's tutorial is answered, taps bring the game
-    // over window; returns the cash it paid.
-    static int Run()
-    {
-        Until(() => Commands.Run("show CannonScript.hasFinishedSettingUpSoCanShootNow").EndsWith("True") && !cc.fade.gameObject.activeSelf
-            && cc.GameLevelControllerScriptRef.cannonAimingAllowed, 20, "the cannon never got ready");
-        int gold = cc.playerGold;
-        Commands.Run("click 600 300");
-        var glc = cc.GameLevelControllerScriptRef;
-        Until(() => {
-            if (glc.tapobj != null && glc.tapobj.activeSelf && Time.frameCount % 30 == 0)
-                Commands.Run(cc.first_shoot_explained ? "click 1200 600" : "call UnitScript.clickedUnitButtonToShoot true");
-            return cc.gameOver; }, 900, "the unit never landed");
-        var window = cc.GUIScriptRef.gameOverWindow;
-        Until(() => { if (!window.activeInHierarchy && Time.frameCount % 30 == 0) Commands.Run("click 600 300"); return window.activeInHierarchy; },
-            20, "tapping did not bring the game over window");
-        Until(() => cc.playerGold > gold, 10, "the game over paid nothing");
-        EngineHost.RunFrames(30);
-        return cc.playerGold - gold;
     }
 
     [Fact]
@@ -94,9 +68,9 @@ public class PhoneWindowsTests
         Commands.Run("call Buy_More_Shells_Window.Clicked_Close_Window");
 
         EngineHost.RunFrames(18600);                                          // over five minutes at the cannon: it runs out in this run
-        int paid = Run();
+        int paid = PlayPhoneRun();
         var ended = cc.gameOverScriptRef.cash_booster_ended_window;
-        Until(() => ended.activeSelf, 2, "the booster-ended window did not open");
+        Assert.True(Until(() => ended.activeSelf, 2), "the booster-ended window did not open");
         int profit = int.Parse(Regex.Replace(cc.gameOverScriptRef.cash_booster_profit_num_txt.text, @"\D", ""));
         Assert.True(profit > 0);
         Assert.Equal((int)((paid - profit) * 0.5f), profit);                 // +50 % of the rest of the pay
@@ -110,7 +84,7 @@ public class PhoneWindowsTests
     public void PrestigeFromTheShopResetsRestartsThanksWithItsAchievementAndAddsItsBonusToTheNextPay()
     {
         NewGame.Start(false);
-        Run();
+        PlayPhoneRun();
         cc.boughtCannon[7] = cc.boughtGoodies[10] = cc.boughtGun[13] = true;  // everything bought that prestige asks for
         Commands.Run("call GameOverWindowScript.ClickedShop");
         EngineHost.RunFrames(120);
@@ -133,15 +107,15 @@ public class PhoneWindowsTests
 
         var old = cc.GUIScriptRef;
         PrestigeHasBeenActivatedMessage thanks = null;
-        string log = Logged(() => Until(() => !old && (thanks = cc.GUIScriptRef.thanks_for_activating_prestige_window.GetComponent<PrestigeHasBeenActivatedMessage>())
-            && thanks.thank_you_text.text == GameInfoController.TranslateWord(Word.thanks_for_activating_prestige), 10, "no thanks after the restart"));
+        string log = Logged(() => Assert.True(Until(() => !old && (thanks = cc.GUIScriptRef.thanks_for_activating_prestige_window.GetComponent<PrestigeHasBeenActivatedMessage>())
+            && thanks.thank_you_text.text == GameInfoController.TranslateWord(Word.thanks_for_activating_prestige), 10), "no thanks after the restart"));
         Assert.Contains("achievement 'ACHIEVEMENT_ID_PRESTIGE_ACTIVATED' progress 100 kept", log);
         Commands.Run("call PrestigeHasBeenActivatedMessage.ClickedCloseWindow");
         EngineHost.RunFrames(1);
         Assert.False(thanks);
         Assert.False(cc.has_clicked_do_prestige);
 
-        Run();
+        PlayPhoneRun();
         string bonus = GameInfoController.TranslateWord(Word.for_prestige) + " (+15%)";
         var rewards = cc.gameOverScriptRef.spawnRewardBoxPoint.transform;
         Assert.Contains(Enumerable.Range(0, rewards.childCount), i => rewards.GetChild(i).GetComponent<TwoTextChilds>().child2.text.EndsWith(bonus));

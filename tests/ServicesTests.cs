@@ -5,42 +5,29 @@ using ChartboostSDK;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 using Xunit;
+using static NewGame;
 
 public class ServicesTests
 {
     static GameInfoController cc => GameInfoController.control;
 
-    static bool Until(Func<bool> condition, float seconds)
-    {
-        for (int i = 0; i < seconds * 60; i++) { if (condition()) return true; EngineHost.RunFrames(1); }
-        return condition();
-    }
-
     // A new player at the cannon of the phone build.
     static void Start()
     {
         NewGame.Start(false);
-        Assert.True(Until(() => Commands.Run("show CannonScript.hasFinishedSettingUpSoCanShootNow").EndsWith("= True")
-            && !cc.fade.gameObject.activeSelf && cc.GameLevelControllerScriptRef.cannonAimingAllowed, 15), "the cannon never got ready");
+        Assert.True(Until(CannonReady, 15), "the cannon never got ready");
     }
 
-    // A run as HostTests.PlayRun plays it (`inFlight` runs each frame of the flight); 4 s after the game over a tap
-    // brings the game over window. Returns the distance where the run ended.
+    // A new player's phone run (`inFlight` runs each frame of the flight); 4 s after the game over a tap brings the
+    // game over window. Returns the distance where the run ended.
     static float PlayRun(Action inFlight = null)
     {
-        Start();
-        Commands.Run("click 600 300");
-        var glc = cc.GameLevelControllerScriptRef;
-        Assert.True(Until(() => {
-            if (glc.tapobj != null && glc.tapobj.activeSelf && Time.frameCount % 30 == 0)
-                Commands.Run(cc.first_shoot_explained ? "click 1200 600" : "call UnitScript.clickedUnitButtonToShoot true");
+        NewGame.Start(false);
+        float ended = float.NaN;
+        PlayPhoneRun(() => {
             inFlight?.Invoke();
-            return cc.gameOver; }, 900), "the unit never landed");
-        float ended = cc.unit.transform.position.x + cc.distanceOffsetter90000;
-        EngineHost.RunFrames(240);
-        var window = cc.GUIScriptRef.gameOverWindow;
-        Assert.True(Until(() => { if (!window.activeInHierarchy && Time.frameCount % 30 == 0) Commands.Run("click 600 300"); return window.activeInHierarchy; }, 20));
-        EngineHost.RunFrames(120);
+            if (cc.gameOver && float.IsNaN(ended)) ended = cc.unit.transform.position.x + cc.distanceOffsetter90000;
+        }, 240);
         return ended;
     }
 
