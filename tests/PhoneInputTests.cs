@@ -98,13 +98,13 @@ public class PhoneInputTests
         cc.distanceRecord = 500;
         BackAfter(19);
         Assert.Equal(shells, cc.playerShells);
-        Assert.False(window.activeSelf);
+        Assert.False(window.activeInHierarchy);
 
         cc.remember_current_date = DateTime.Now.Day % 28 + 1;   // last played on another day: the daily record starts again
         cc.distanceRecord_daily = 300;
         BackAfter(21);
         Assert.Equal(shells + 20, cc.playerShells);
-        Assert.True(window.activeSelf);                     // the message before the start shows the present
+        Assert.True(window.activeInHierarchy);              // the message before the start shows the present
         Assert.Equal(0, cc.distanceRecord_daily);
         Assert.Empty(EngineHost.Exceptions);
     }

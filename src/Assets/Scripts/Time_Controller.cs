@@ -43,6 +43,7 @@ public class Time_Controller : MonoBehaviour {
             if (GameInfoController.control.GUIScriptRef != null) {
                 Find_Difference();
                 Check_If_It_Is_A_Different_Day();
+                GameInfoController.control.GUIScriptRef.message_before_game_window.transform.parent.gameObject.SetActive(true);
                 GameInfoController.control.GUIScriptRef.message_before_game_window.gameObject.SetActive(true);
                 GameInfoController.control.GUIScriptRef.message_before_game_window.GetComponent<Message_Before_Start_Script>().Delayed_Start();
             }
