@@ -525,9 +525,9 @@ public class AchievementsWindowPC : MonoBehaviour {
 		}
 
 		CheckLock (AchivId.nabob_1, steam_achiv_id: "nabob_1");
-		CheckLock (AchivId.nabob_2, steam_achiv_id: "nabob_1");
-		CheckLock (AchivId.nabob_3, steam_achiv_id: "nabob_1");
-		CheckLock (AchivId.nabob_4, steam_achiv_id: "nabob_1");
+		CheckLock (AchivId.nabob_2, steam_achiv_id: "nabob_2");
+		CheckLock (AchivId.nabob_3, steam_achiv_id: "nabob_3");
+		CheckLock (AchivId.nabob_4, steam_achiv_id: "nabob_4");
 		CheckLock (AchivId.diamondNabob, steam_achiv_id: "nabob_5");
 		CheckLock (AchivId.fireguy, steam_achiv_id: "fire_1");
 		CheckLock (AchivId.sun, steam_achiv_id: "fire_2");

@@ -120,13 +120,16 @@ public class PcMenusTests
     [Fact]
     public void AchievementsWindowListsThemWithThoseReportedUnlockedAndMovesWithTheArrows()
     {
-        ToTheGameOver(save: () => cc.boughtGoodies[0] = true);    // a jetpack bought: the game over reports its achievement
+        ToTheGameOver(save: () => { cc.boughtGoodies[0] = true; cc.number_of_times_hit_goomba = 1; });   // a jetpack bought: the game over reports its achievement
+        Social_Controller.control.Check_Goomba_Achiv();            // as a goomba hit does: the first goomba's achievement only
         Keys(30, "RightArrow", "Return");                          // ACHIEVEMENTS beside the panel
         var window = SettingsController.control.achivs_window.GetComponent<AchievementsWindowPC>();
         Assert.True(window.gameObject.activeInHierarchy);
         Assert.Equal(79, window.achivsHolder.transform.childCount);
         Assert.False(window.locks[(int)AchievementsWindowPC.AchivId.buy_jetpack].enabled);
         Assert.True(window.locks[(int)AchievementsWindowPC.AchivId.dist1000km].enabled);
+        Assert.False(window.locks[(int)AchievementsWindowPC.AchivId.nabob_1].enabled);
+        Assert.True(window.locks[(int)AchievementsWindowPC.AchivId.nabob_2].enabled);
         string Shown(string key) { Keys(30, key); return window.achivDescription.text; }
         string first = GameInfoController.TranslateWord(GameInfoController.Word.nabob_1), second = GameInfoController.TranslateWord(GameInfoController.Word.nabob_2);
         Assert.Equal(first, Shown("UpArrow"));                     // the first
