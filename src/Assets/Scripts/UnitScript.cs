@@ -3059,4 +3059,23 @@ public class UnitScript:MonoBehaviour
             GameInfoController.control.GameLevelControllerScriptRef.Use_Chest_Bomb(true);
         }
     }
+
+    // Carried by an enemy (the griffin, the UFO) that holds the unit as its child: for `time` seconds, then let go with the
+    // carrier's speed; once the game is over it is let go where it is.
+    public IEnumerator CarriedBy(Rigidbody2D carrier, float time)
+    {
+        somethingIsCarryingUnit = true;
+        allowedToControl = false;
+        rb.isKinematic = true;
+        rb.velocity = Vector2.zero;
+        for (float t = 0f; t < time && !GameInfoController.control.gameOver; t += Time.deltaTime)
+            yield return null;
+        transform.SetParent(null);
+        if (GameInfoController.control.gameOver)
+            yield break;
+        rb.isKinematic = false;
+        rb.velocity = carrier.velocity;
+        somethingIsCarryingUnit = false;
+        allowedToControl = true;
+    }
 }
