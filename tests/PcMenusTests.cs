@@ -103,10 +103,18 @@ public class PcMenusTests
         for (int i = 0; i < 10; i++) Keys(2, "RightArrow");
         Keys(30, "Return");                                        // cannon 11, a prestige item: the warning
         Assert.True(shop.prestige_warning_msg.activeSelf);
+        Keys(30, "Escape");                                        // cancelled
+        Assert.False(shop.prestige_warning_msg.activeSelf);
+        Keys(30, "Return");                                        // and asked again
+        Assert.True(shop.prestige_warning_msg.activeSelf);
         Keys(30, "RightArrow", "Return");                          // NEXT: page 2
         Assert.Equal(GameInfoController.TranslateWord(GameInfoController.Word.activate_prestige_page_2), shop.prestige_explain_txt.text);
         Assert.False(shop.prestige_activate_confirm_window.activeSelf);
         Keys(30, "Return");                                        // ACTIVATE: are you sure?
+        Assert.True(shop.prestige_activate_confirm_window.activeSelf);
+        Keys(30, "Escape");                                        // cancelled
+        Assert.False(shop.prestige_activate_confirm_window.activeSelf);
+        Keys(30, "Return");                                        // and asked again
         Assert.True(shop.prestige_activate_confirm_window.activeSelf);
         Assert.False(cc.prestigeActivated);
         Keys(30, "RightArrow", "Return");                          // OK

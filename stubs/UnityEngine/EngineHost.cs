@@ -117,8 +117,10 @@ public static class EngineHost {
 	static void RunStarts() {
 		foreach (var b in behaviours.ToList()) if (b.isOn && !b.started && !b.destroyed) { b.started = true; Send(b, "Start"); }
 	}
+	// Each loop takes the behaviours that are on when it begins: one switched on during it waits for the next frame,
+	// one switched off or destroyed during it gets none.
 	static void Each(string message) {
-		foreach (var b in behaviours.ToList()) if (b.isOn && b.started && !b.destroyed) Send(b, message);
+		foreach (var b in behaviours.Where(b => b.isOn && b.started && !b.destroyed).ToList()) if (b.isOn && !b.destroyed) Send(b, message);
 	}
 	static void Resume(Coroutine.Phase phase) {
 		coroutines.RemoveAll(c => c.done);
