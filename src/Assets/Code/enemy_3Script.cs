@@ -20,6 +20,11 @@ public class enemy_3Script : MonoBehaviour {
 
 			if(unit!=null)
 				_lr.SetPosition(1, new Vector3(unit.transform.position.x, unit.transform.position.y,0));
+			else
+			{
+				DisconnectTounge();
+				return;
+			}
 
 			if(!_lr.enabled)
 				_lr.enabled = true;
