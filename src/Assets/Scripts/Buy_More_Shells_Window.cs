@@ -52,6 +52,7 @@ public class Buy_More_Shells_Window : MonoBehaviour
 
         GameInfoController.control.gameOverScriptRef.gameObject.transform.localPosition = new Vector2(GameInfoController.control.gameOverScriptRef.gameObject.transform.localPosition.x, 500);
 
+        all_cash_booster_images[0].GetComponent<Button>().enabled = true;
         if (GameInfoController.control.playerShells < cash_boost_1_price && GameInfoController.control.has_1_free_cash_boost == false || GameInfoController.control.cash_booster_remaining_time > 0)
         {
             all_cash_booster_images[0].material = GameInfoController.control.grey;
@@ -71,6 +72,7 @@ public class Buy_More_Shells_Window : MonoBehaviour
             all_cash_booster_images[0].color = Color.white;
         }
 
+        all_cash_booster_images[1].GetComponent<Button>().enabled = true;
         if (GameInfoController.control.playerShells < cash_boost_2_price || GameInfoController.control.cash_booster_remaining_time > 0)
         {
             all_cash_booster_images[1].material = GameInfoController.control.grey;
@@ -88,6 +90,7 @@ public class Buy_More_Shells_Window : MonoBehaviour
             all_cash_booster_images[1].color = Color.white;
         }
 
+        all_cash_booster_images[2].GetComponent<Button>().enabled = true;
         if (GameInfoController.control.playerShells < cash_boost_3_price || GameInfoController.control.cash_booster_remaining_time > 0)
         {
             all_cash_booster_images[2].material = GameInfoController.control.grey;
@@ -106,6 +109,7 @@ public class Buy_More_Shells_Window : MonoBehaviour
         }
 
 
+        all_cash_booster_images[3].GetComponent<Button>().enabled = true;
         if (GameInfoController.control.playerShells < cash_boost_4_price || GameInfoController.control.cash_booster_remaining_time > 0)
         {
             all_cash_booster_images[3].material = GameInfoController.control.grey;
