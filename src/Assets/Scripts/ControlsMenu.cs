@@ -11,8 +11,9 @@ public class ControlsMenu : MonoBehaviour
     public Text button_rep_txt_move_left;
 
     void Start () {
+        if (GameInfoController.control.BackKey == KeyCode.None)
+            GameInfoController.control.BackKey = KeyCode.Alpha1;
         button_rep_txt_move_left.text = GameInfoController.control.BackKey.ToString();
-        GameInfoController.control.BackKey = KeyCode.Alpha1;
     }
 
     public void SetUp_Button(string which_one)
