@@ -159,7 +159,7 @@ public partial class GameInfoController : MonoBehaviour {
 			JsonData value = jsonDataConvert [key];
 			System.Reflection.FieldInfo field = GetType ().GetField (key);
 			if (field != null && AuthorisedJson) {
-				field.SetValue (this, Convert.ChangeType (value.IsString ? (string)value : value.IsBoolean ? (bool)value : (object)(double)value, field.FieldType));
+				field.SetValue (this, Convert.ChangeType (value.IsString ? (string)value : value.IsBoolean ? (bool)value : value.IsDouble ? (object)(double)value : value.IsLong ? (object)(long)value : (object)(int)value, field.FieldType));
 			}
 		}
 		structureOfLanguages = new Dictionary<Language, Dictionary<Word, string>> ();
