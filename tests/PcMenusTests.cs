@@ -156,6 +156,8 @@ public class PcMenusTests
         Keys(30, "RightArrow", "RightArrow");
         Keys(60, "Return");                                        // LEADERBOARDS
         var first = SettingsController.control.leaderboards_window.transform.GetChild(0).GetComponent<LeaderboardsFirstPagePC>();
+        Keys(30, "Return");                                        // nothing selected yet: nothing opens
+        Assert.False(first.secondPage.activeSelf);
         var log = new StringWriter();
         TextWriter stdout = Console.Out;
         Console.SetOut(log);

@@ -195,6 +195,8 @@ public class LeaderboardsFirstPagePC : MonoBehaviour
 
 	public void ClickedALeaderboardCategory(int whichone)
 	{
+		if (whichone < 0)
+			return;
 	
 	
 		if (whichone == 0) // no nukes
@@ -234,9 +236,9 @@ public class LeaderboardsFirstPagePC : MonoBehaviour
 
 		}
 
-		leaderboardBtnAnimator[currently_selected].SetBool("Pressed", true);
-		leaderboardBtnAnimator[currently_selected].SetBool("Normal", false);
-		leaderboardBtnAnimator[currently_selected].SetBool("Highlighted", false);
+		leaderboardBtnAnimator[whichone].SetBool("Pressed", true);
+		leaderboardBtnAnimator[whichone].SetBool("Normal", false);
+		leaderboardBtnAnimator[whichone].SetBool("Highlighted", false);
 
 		AudioController.control.clickMenuSound();
 
