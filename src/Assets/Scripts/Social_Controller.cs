@@ -475,7 +475,7 @@ public class Social_Controller : MonoBehaviour
                     {
                         Steamworks.SteamUserStats.SetAchievement("nabob_4");
                         Steamworks.SteamUserStats.StoreStats();
-                        cc.goomba_bonus_bounce = 1.3f;
+                        cc.goomba_bonus_bounce = Mathf.Max(cc.goomba_bonus_bounce, 1.3f);
                         cc.Save();
                     }
                 }
@@ -485,7 +485,7 @@ public class Social_Controller : MonoBehaviour
                     {
                         if (success)
                         {
-                            cc.goomba_bonus_bounce = 1.3f;
+                            cc.goomba_bonus_bounce = Mathf.Max(cc.goomba_bonus_bounce, 1.3f);
                             cc.Save();
                         }
                     });
@@ -493,7 +493,7 @@ public class Social_Controller : MonoBehaviour
                 else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Amazon)
                 {
                     AGSAchievementsClient.UpdateAchievementProgress("nabob_4", 100f);
-                    cc.goomba_bonus_bounce = 1.3f;
+                    cc.goomba_bonus_bounce = Mathf.Max(cc.goomba_bonus_bounce, 1.3f);
                     cc.Save();
                 }
             }
@@ -507,7 +507,7 @@ public class Social_Controller : MonoBehaviour
                     {
                         Steamworks.SteamUserStats.SetAchievement("nabob_3");
                         Steamworks.SteamUserStats.StoreStats();
-                        cc.goomba_bonus_bounce = 1.2f;
+                        cc.goomba_bonus_bounce = Mathf.Max(cc.goomba_bonus_bounce, 1.2f);
                         cc.Save();
                     }
                 }
@@ -517,7 +517,7 @@ public class Social_Controller : MonoBehaviour
                     {
                         if (success)
                         {
-                            cc.goomba_bonus_bounce = 1.2f;
+                            cc.goomba_bonus_bounce = Mathf.Max(cc.goomba_bonus_bounce, 1.2f);
                             cc.Save();
                         }
                     });
@@ -525,7 +525,7 @@ public class Social_Controller : MonoBehaviour
                 else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Amazon)
                 {
                     AGSAchievementsClient.UpdateAchievementProgress("nabob_3", 100f);
-                    cc.goomba_bonus_bounce = 1.2f;
+                    cc.goomba_bonus_bounce = Mathf.Max(cc.goomba_bonus_bounce, 1.2f);
                     cc.Save();
                 }
             }
@@ -539,7 +539,7 @@ public class Social_Controller : MonoBehaviour
                     {
                         Steamworks.SteamUserStats.SetAchievement("nabob_2");
                         Steamworks.SteamUserStats.StoreStats();
-                        cc.goomba_bonus_bounce = 1.1f;
+                        cc.goomba_bonus_bounce = Mathf.Max(cc.goomba_bonus_bounce, 1.1f);
                         cc.Save();
                     }
                 }
@@ -549,7 +549,7 @@ public class Social_Controller : MonoBehaviour
                     {
                         if (success)
                         {
-                            cc.goomba_bonus_bounce = 1.1f;
+                            cc.goomba_bonus_bounce = Mathf.Max(cc.goomba_bonus_bounce, 1.1f);
                             cc.Save();
                         }
                     });
@@ -557,7 +557,7 @@ public class Social_Controller : MonoBehaviour
                 else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Amazon)
                 {
                     AGSAchievementsClient.UpdateAchievementProgress("nabob_2", 100f);
-                    cc.goomba_bonus_bounce = 1.1f;
+                    cc.goomba_bonus_bounce = Mathf.Max(cc.goomba_bonus_bounce, 1.1f);
                     cc.Save();
                 }
             }
@@ -771,7 +771,7 @@ public class Social_Controller : MonoBehaviour
                     {
                         Steamworks.SteamUserStats.SetAchievement("bombs_2");
                         Steamworks.SteamUserStats.StoreStats();
-                        cc.bombs_bonus_bounce = 1.3f;
+                        cc.bombs_bonus_bounce = Mathf.Max(cc.bombs_bonus_bounce, 1.3f);
                         cc.Save();
                     }
                 }
@@ -781,7 +781,7 @@ public class Social_Controller : MonoBehaviour
                     {
                         if (success)
                         {
-                            cc.bombs_bonus_bounce = 1.3f;
+                            cc.bombs_bonus_bounce = Mathf.Max(cc.bombs_bonus_bounce, 1.3f);
                             cc.Save();
                         }
                     });
@@ -789,7 +789,7 @@ public class Social_Controller : MonoBehaviour
                 else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Amazon)
                 {
                     AGSAchievementsClient.UpdateAchievementProgress("bombs_2", 100f);
-                    cc.bombs_bonus_bounce = 1.3f;
+                    cc.bombs_bonus_bounce = Mathf.Max(cc.bombs_bonus_bounce, 1.3f);
                     cc.Save();
                 }
             }
@@ -803,7 +803,7 @@ public class Social_Controller : MonoBehaviour
                     {
                         Steamworks.SteamUserStats.SetAchievement("bombs_1");
                         Steamworks.SteamUserStats.StoreStats();
-                        cc.bombs_bonus_bounce = 1.1f;
+                        cc.bombs_bonus_bounce = Mathf.Max(cc.bombs_bonus_bounce, 1.1f);
                         cc.Save();
                     }
                 }
@@ -813,7 +813,7 @@ public class Social_Controller : MonoBehaviour
                     {
                         if (success)
                         {
-                            cc.bombs_bonus_bounce = 1.1f;
+                            cc.bombs_bonus_bounce = Mathf.Max(cc.bombs_bonus_bounce, 1.1f);
                             cc.Save();
                         }
                     });
@@ -821,7 +821,7 @@ public class Social_Controller : MonoBehaviour
                 else if (cc.ANDROIDPLATFORM == GameInfoController.AndroidPlatform.Amazon)
                 {
                     AGSAchievementsClient.UpdateAchievementProgress("bombs_1", 100f);
-                    cc.bombs_bonus_bounce = 1.1f;
+                    cc.bombs_bonus_bounce = Mathf.Max(cc.bombs_bonus_bounce, 1.1f);
                     cc.Save();
                 }
             }
@@ -2468,6 +2468,11 @@ public class Social_Controller : MonoBehaviour
         {
             // Handle processing the byte array data
             LoadFromString(Encoding.ASCII.GetString(data));
+        }
+        else
+        {
+            cc.GUIScriptRef.loading_circle.gameObject.SetActive(false);
+            StartCoroutine(Delay_Restart());
         }
     }
 
