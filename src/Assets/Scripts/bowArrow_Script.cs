@@ -44,6 +44,10 @@ public class bowArrow_Script : MonoBehaviour {
 	}
 
 	
+	void OnDestroy () {
+		UnitScript.Ground_Collided_Handler -= disconnect;
+	}
+
 	// Update is called once per frame
 	void Update () {
 		if(GameInfoController.control.gameOver){
