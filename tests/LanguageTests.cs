@@ -37,7 +37,10 @@ public class LanguageTests
         cc.GUIScriptRef.clickSettings(true);                 // the settings button, then its language button
         var settings = cc.GUIScriptRef.settingsScript;
         settings.ClickLanguageMenu();
+        int size = settings.settings.fontSize;
+        settings.WhichLanguage("korean");                    // its bigger letters do not stay for the next language
         settings.WhichLanguage("french");
+        Assert.Equal(size, settings.settings.fontSize);
         EngineHost.RunFrames(2);
         Assert.Equal(French("YourBest"), cc.GUIScriptRef.yourbest.text);
         Assert.Equal(French("Settings"), settings.settings.text);
