@@ -28,6 +28,6 @@ public class ShakeScript : MonoBehaviour {
 		float y=Random.Range(3.0f,10.0f);
 		x=x*mag;
 		y=y*mag;
-		transform.localPosition=new Vector2(Mathf.Lerp(transform.localPosition.x,x,Time.deltaTime*25f),Mathf.Lerp(transform.localPosition.y,y,Time.deltaTime*25f));
+		transform.localPosition=new Vector3(Mathf.Lerp(transform.localPosition.x,x,Time.deltaTime*25f),Mathf.Lerp(transform.localPosition.y,y,Time.deltaTime*25f),transform.localPosition.z);
 	}
 }
