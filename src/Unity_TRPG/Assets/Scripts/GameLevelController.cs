@@ -320,6 +320,7 @@ public partial class GameLevelController : MonoBehaviour
 			if (dist > dist_needed_to_try_to_spawn_something_new)
 			{
 				Spawn_Bushes();
+				prevPos = cc.unit.transform.position;
 
 				if (cc.unitScriptRef.allowedToControl && cc.allowed_to_spawn_enemies)
 				{
