@@ -56,7 +56,7 @@ public void shakeNewScript(float mag)
 	rndX *= mag;
 	rndY *= mag;
 	
-	transform.parent.localPosition = new Vector2(rndX, rndY);
+	transform.parent.localPosition = new Vector3(rndX, rndY, transform.parent.localPosition.z);
 	
 }
 }
