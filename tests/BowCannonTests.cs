@@ -1,4 +1,4 @@
-// Issue 11: the bow, the ballista and the metal bow launch the unit on their arrow (CannonScript's bow branches, the
+// The bow, the ballista and the metal bow launch the unit on their arrow (CannonScript's bow branches, the
 // host's arrow prefab with bowArrow_Script and its joint), played on the phone build from a save that owns the bow.
 using System;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// The gameplay parts of issue 6 as the program joins them: the phone build's game scene (host/GameScene.cs: the unit,
+// The gameplay parts as the program joins them: the phone build's game scene (host/GameScene.cs: the unit,
 // GameLevelController and its pickup pool) with the enemy and cannon prefabs of host/Prefabs.cs, run frame by frame.
 using System;
 using UnityEngine;

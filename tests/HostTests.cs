@@ -1,4 +1,4 @@
-// The host as a player meets it (issue 7): each build from its first scene through one run to the game over
+// The host as a player meets it: each build from its first scene through one run to the game over
 // window, through the same scene builders and the same commands as `dotnet run --project host`.
 using System;
 using UnityEngine;

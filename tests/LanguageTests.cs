@@ -1,4 +1,4 @@
-// Issue 8: a language picked through the settings' own buttons shows on screen in that language, and the pick
+// A language picked through the settings' own buttons shows on screen in that language, and the pick
 // survives a save and a load (a new start of the build on the same save folder), through the host's scene builders.
 using System;
 using System.IO;

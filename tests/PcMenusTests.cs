@@ -1,4 +1,4 @@
-// The PC build's windows played by keys (issue 13): from the main menu into a game, paused and given up (or fired
+// The PC build's windows played by keys: from the main menu into a game, paused and given up (or fired
 // first), then from the game-over panel the shop, the character shop, prestige, achievements and leaderboards, the
 // last two with Steam running (a local user). And one key press acts once: a window that closes gives the keys back
 // from the next frame only.

@@ -1,4 +1,4 @@
-// The phone's inputs beyond a tap (issue 12): a finger held on the screen while the unit flies (steering, the jetpack),
+// The phone's inputs beyond a tap: a finger held on the screen while the unit flies (steering, the jetpack),
 // the goodie buttons in flight, the app going to the background and back, and the Amazon build's start.
 using System;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// The phone build's windows and services of issue 12, played as a phone player meets them: the local notifications
+// The phone build's windows and services, played as a phone player meets them: the local notifications
 // of a start, the shells window (store, cash boosters, the booster's pay and its ended window) and prestige.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// The services as the phone build uses them (issue 14): a rewarded ad paid at its location, the scores and
+// The services as the phone build uses them: a rewarded ad paid at its location, the scores and
 // achievements a run reports, a cloud save loaded back from the settings, the mute setting kept at a restart.
 using System;
 using ChartboostSDK;
