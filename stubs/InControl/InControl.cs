@@ -59,7 +59,7 @@ namespace InControl
 
         public KeyBindingSource(Key key) => Control = key;
 
-        public override string Name => Control >= Key.Key0 && Control <= Key.Key9 ? ((int)(Control - Key.Key0)).ToString() : Spaced(Control.ToString());
+        public override string Name => Control >= Key.Key0 && Control <= Key.Key9 ? (Control - Key.Key0).ToString() : Spaced(Control.ToString());
         internal override string Token => "Key:" + Control;
         internal override bool IsPressed => Control != Key.None && Input.GetKey(ToKeyCode(Control));
         internal override bool WasPressed => Control != Key.None && Input.GetKeyDown(ToKeyCode(Control));
