@@ -21,7 +21,7 @@ public partial class GameLevelController : MonoBehaviour
 					}
 				}
 
-				GameObject si = (GameObject)Instantiate (enemy_1, ((Vector3)pos), Quaternion.identity);
+				GameObject si = Instantiate (enemy_1, pos, Quaternion.identity);
 				si.name = "enemy_1";
 				si.GetComponent<Animator> ().enabled = false;
 				si.GetComponent<Animator> ().Play ("enemy_1dieAnimation", -1, 0f);
@@ -37,7 +37,7 @@ public partial class GameLevelController : MonoBehaviour
 					}
 				}
 
-				GameObject si = (GameObject)Instantiate (enemy_2, ((Vector3)pos), Quaternion.identity);
+				GameObject si = Instantiate (enemy_2, pos, Quaternion.identity);
 				si.name = "enemy_2";
 				Add_Obj_To_Active_Enemies (si);
 
@@ -54,7 +54,7 @@ public partial class GameLevelController : MonoBehaviour
 						}
 					}
 
-					GameObject si = (GameObject)Instantiate (enemy_4, ((Vector3)pos), Quaternion.identity);
+					GameObject si = Instantiate (enemy_4, pos, Quaternion.identity);
 					si.name = "enemy_4";
 					si.GetComponent<Animator> ().Play ("enemy_4Animation", -1, 0f);
 					si.GetComponent<Animator> ().enabled = false;
@@ -73,7 +73,7 @@ public partial class GameLevelController : MonoBehaviour
 										return;
 									}
 								}
-								GameObject si = (GameObject)Instantiate (enemy_10, ((Vector3)pos), Quaternion.identity);
+								GameObject si = Instantiate (enemy_10, pos, Quaternion.identity);
 								si.name = "enemy_10";
 								si.GetComponent<Animator> ().Play ("enemy_10Animation", -1, UnityEngine.Random.Range (0.4f, 0.6f));
 								si.GetComponent<Animator> ().speed = 1f;
@@ -94,7 +94,7 @@ public partial class GameLevelController : MonoBehaviour
 								}
 							}
 
-							GameObject si = (GameObject)Instantiate (enemy_11, ((Vector3)pos), Quaternion.identity);
+							GameObject si = Instantiate (enemy_11, pos, Quaternion.identity);
 							si.name = "enemy_11";
 							si.GetComponent<CannonScript> ().StartCall ();
 							si.GetComponent<CannonScript> ().bubbleHolder.SetActive (false);
@@ -112,14 +112,14 @@ public partial class GameLevelController : MonoBehaviour
 						return;
 					}
 				}
-				GameObject si = (GameObject)Instantiate (enemy_13, ((Vector3)pos), Quaternion.identity);
+				GameObject si = Instantiate (enemy_13, pos, Quaternion.identity);
 				si.name = "enemy_13";
 				Add_Obj_To_Active_Enemies (si);
 				UpdateEnemyNonOverlappingPos (pos);
 			} else if (randomizer >= cc.e_14_start_offset && randomizer < cc.e_14_start_offset + cc.e_14_possibility) {
 				if (!chainSawSpawned) {
-					GameObject si = (GameObject)Instantiate (enemy_14, 
-						((Vector3)new Vector2 (Camera.main.transform.position.x + (cc.cameraDivided + 25), 0f)), 
+					GameObject si = Instantiate (enemy_14, 
+						new Vector2 (Camera.main.transform.position.x + (cc.cameraDivided + 25), 0f), 
 						Quaternion.identity);
 					si.name = "enemy_14";
 					chainSawSpawned = true;
@@ -133,7 +133,7 @@ public partial class GameLevelController : MonoBehaviour
 					}
 				}
 				UpdateEnemyNonOverlappingPos (pos);
-				GameObject si = (GameObject)Instantiate (enemy_15, ((Vector3)pos), Quaternion.identity);
+				GameObject si = Instantiate (enemy_15, pos, Quaternion.identity);
 				si.name = "enemy_15";
 				Add_Obj_To_Active_Enemies (si);
 			}  else if (randomizer >= cc.e_18_start_offset && randomizer < cc.e_18_start_offset + cc.e_18_possibility) {
@@ -144,11 +144,11 @@ public partial class GameLevelController : MonoBehaviour
 					}
 				}
 				UpdateEnemyNonOverlappingPos (pos);
-				GameObject si = (GameObject)Instantiate (enemy_18, ((Vector3)new Vector2 (Camera.main.transform.position.x + (cc.cameraDivided + 12), 1f)), Quaternion.identity);
+				GameObject si = Instantiate (enemy_18, new Vector2 (Camera.main.transform.position.x + (cc.cameraDivided + 12), 1f), Quaternion.identity);
 				si.name = "enemy_18";
 				Add_Obj_To_Active_Enemies (si);
 			} else if (randomizer >= cc.e_19_start_offset && randomizer < cc.e_19_start_offset + cc.e_19_possibility) {
-				GameObject si = (GameObject)Instantiate (enemy_19, ((Vector3)new Vector2 (Camera.main.transform.position.x + (cc.cameraDivided + 12), 0f)), Quaternion.identity);
+				GameObject si = Instantiate (enemy_19, new Vector2 (Camera.main.transform.position.x + (cc.cameraDivided + 12), 0f), Quaternion.identity);
 				si.name = "enemy_19";
 				Add_Obj_To_Active_Enemies (si);
 			} else if (randomizer >= cc.e_20_start_offset && randomizer < cc.e_20_start_offset + cc.e_20_possibility) {
@@ -161,8 +161,8 @@ public partial class GameLevelController : MonoBehaviour
 						}
 					}
 					UpdateEnemyNonOverlappingPos(pos);
-					GameObject si = (GameObject)Instantiate (enemy_20, 
-						((Vector3)pos),
+					GameObject si = Instantiate (enemy_20, 
+						pos,
 						Quaternion.identity);
 					si.name = "enemy_20";
 					si.GetComponent<Animator> ().enabled = false;
@@ -179,16 +179,16 @@ public partial class GameLevelController : MonoBehaviour
 				}
 				UpdateEnemyNonOverlappingPos (pos);
 
-				GameObject si = (GameObject)Instantiate (enemy_21, 
-					((Vector3)pos), 
+				GameObject si = Instantiate (enemy_21, 
+					pos, 
 					Quaternion.identity);
 				si.name = "enemy_21";
 				si.GetComponent<Animator> ().Play ("enemy_21JumpAnimation", -1, UnityEngine.Random.Range (0.1f, 200f));
 				Add_Obj_To_Active_Enemies (si);
 			} else if (randomizer >= cc.e_23_start_offset && randomizer < cc.e_23_start_offset + cc.e_23_possibility) {
 				if (!carSpawned) {
-					GameObject si = (GameObject)Instantiate (enemy_23, 
-						((Vector3)new Vector2 (Camera.main.transform.position.x - (cc.cameraDivided + 2), 0f)), 
+					GameObject si = Instantiate (enemy_23, 
+						new Vector2 (Camera.main.transform.position.x - (cc.cameraDivided + 2), 0f), 
 						Quaternion.identity);
 					si.name = "enemy_23";
 					carSpawned = true;
@@ -205,8 +205,8 @@ public partial class GameLevelController : MonoBehaviour
 						}
 
 						UpdateEnemyNonOverlappingPos (pos);
-						GameObject si = (GameObject)Instantiate (enemy_24, 
-							((Vector3)pos),
+						GameObject si = Instantiate (enemy_24, 
+							pos,
 							Quaternion.identity);
 						si.name = "enemy_24";
 						whaleSpawned = true;
@@ -223,15 +223,15 @@ public partial class GameLevelController : MonoBehaviour
 				}
 
 				UpdateEnemyNonOverlappingPos (pos);
-				GameObject si = (GameObject)Instantiate (enemy_25, ((Vector3)pos), Quaternion.identity);
+				GameObject si = Instantiate (enemy_25, pos, Quaternion.identity);
 				si.name = "enemy_25";
 				Add_Obj_To_Active_Enemies (si);
 
 			} else if (randomizer >= cc.e_28_start_offset && randomizer < cc.e_28_start_offset + cc.e_28_possibility) {
 				if (!tankSpawned) {
 					if (cc.unitScriptRef.rb.velocity.x > 20f) {
-						GameObject si = (GameObject)Instantiate (enemy_28, 
-							((Vector3)new Vector2 (Camera.main.transform.position.x - (cc.cameraDivided + 10), 0f)), 
+						GameObject si = Instantiate (enemy_28, 
+							new Vector2 (Camera.main.transform.position.x - (cc.cameraDivided + 10), 0f), 
 							Quaternion.identity);
 						si.name = "enemy_28";
 						tankSpawned = true;
@@ -247,8 +247,8 @@ public partial class GameLevelController : MonoBehaviour
 				}
 				UpdateEnemyNonOverlappingPos (pos);
 				if (currentLevel == LevelTypes.winter || currentLevel == LevelTypes.desert || currentLevel == LevelTypes.lava || currentLevel == LevelTypes.city || currentLevel == LevelTypes.beach || currentLevel == LevelTypes.halloween) {
-					GameObject si = (GameObject)Instantiate (enemy_37, 
-						((Vector3)pos), 
+					GameObject si = Instantiate (enemy_37, 
+						pos, 
 						Quaternion.identity);
 					si.name = "enemy_37";
 					if (currentLevel == LevelTypes.winter) {
@@ -269,8 +269,8 @@ public partial class GameLevelController : MonoBehaviour
 					}
 
 					UpdateEnemyNonOverlappingPos (pos);
-					GameObject si = (GameObject)Instantiate (enemy_39, 
-						((Vector3)pos),
+					GameObject si = Instantiate (enemy_39, 
+						pos,
 						Quaternion.identity);
 					si.name = "enemy_39";
 					Add_Obj_To_Active_Enemies (si);
@@ -291,8 +291,7 @@ public partial class GameLevelController : MonoBehaviour
 				if (!griffinSpawned) {
 					if (cc.unit.transform.position.y > 35f) {
 						if (cc.unitScriptRef.rb.velocity.magnitude < 250f) {
-							GameObject prefab_go = enemy_6;
-							GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (Camera.main.transform.position.x + cc.cameraDivided, cc.unit.transform.position.y)), Quaternion.identity));
+							GameObject clone_go = Instantiate(enemy_6, new Vector2 (Camera.main.transform.position.x + cc.cameraDivided, cc.unit.transform.position.y), Quaternion.identity);
 							clone_go.name = "enemy_6";
 
 							clone_go.transform.position = new Vector2(cc.unit.transform.position.x - (10f + additional_spawn_margin_for_PC + UnityEngine.Random.Range(-2f,2f)), cc.unit.transform.position.y + (10f + additional_spawn_margin_for_PC + UnityEngine.Random.Range(-5f,5f)));
@@ -306,8 +305,7 @@ public partial class GameLevelController : MonoBehaviour
 		} else if (randomizerAir >= cc.e_9_start_offset && randomizerAir < cc.e_9_start_offset + cc.e_9_possibility) {
 			if (cc.unit.transform.position.y < cc.deep_space_appear_at) {
 				if (cc.unit.transform.position.x > 500f) {
-					GameObject prefab_go = enemy_9;
-					GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (Camera.main.transform.position.x + (cc.cameraDivided), cc.unit.transform.position.y)), Quaternion.identity));
+					GameObject clone_go = Instantiate(enemy_9, new Vector2 (Camera.main.transform.position.x + (cc.cameraDivided), cc.unit.transform.position.y), Quaternion.identity);
 					clone_go.name = "enemy_9";
 
 					Vector2 velNorm = cc.unitScriptRef.rb.velocity.normalized;
@@ -337,9 +335,7 @@ public partial class GameLevelController : MonoBehaviour
 					if (cc.unit.transform.position.y < cc.deep_space_appear_at) {
 						if (cc.unitScriptRef.rb.velocity.y > 200f) {
 							if (cc.unit.transform.position.y > 250f) {
-								GameObject prefab_go = enemy_8;
-								float xPos = Camera.main.transform.position.x + (cc.cameraDivided + 2);
-								GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (xPos, cc.unit.transform.position.y)), Quaternion.identity));
+								GameObject clone_go = Instantiate(enemy_8, new Vector2 (Camera.main.transform.position.x + (cc.cameraDivided + 2), cc.unit.transform.position.y), Quaternion.identity);
 								clone_go.name = "enemy_8";
 
 								Vector2 velNorm = cc.unitScriptRef.rb.velocity.normalized;
@@ -373,10 +369,8 @@ public partial class GameLevelController : MonoBehaviour
 				if (!realUfoSpawned) {
 					if (cc.unit.transform.position.y > 45f) {
 						if (cc.unitScriptRef.rb.velocity.x > 1800f) {
-							GameObject prefab_go = enemy_16;
 
-							float supplementSpawn = cc.unit.transform.position.x - 30f;
-							GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (supplementSpawn, cc.unit.transform.position.y)), Quaternion.identity));
+							GameObject clone_go = Instantiate(enemy_16, new Vector2 (cc.unit.transform.position.x - 30f, cc.unit.transform.position.y), Quaternion.identity);
 							clone_go.name = "enemy_16";
 
 							clone_go.transform.SetParent (space_game_holder);
@@ -390,10 +384,8 @@ public partial class GameLevelController : MonoBehaviour
 							clone_go.GetComponent<Enemy_16Script> ().rb.velocity = new Vector2 (20f, 0f);
 							realUfoSpawned = true;
 						} else {
-							GameObject prefab_go = enemy_16;
 
-							float xPos = Camera.main.transform.position.x + (cc.cameraDivided);
-							GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (xPos, cc.unit.transform.position.y)), Quaternion.identity));
+							GameObject clone_go = Instantiate(enemy_16, new Vector2 (Camera.main.transform.position.x + (cc.cameraDivided), cc.unit.transform.position.y), Quaternion.identity);
 							clone_go.name = "enemy_16";
 
 							Vector2 velNorm = cc.unitScriptRef.rb.velocity.normalized;
@@ -418,10 +410,8 @@ public partial class GameLevelController : MonoBehaviour
 				if (cc.unit.transform.position.y < cc.deep_space_appear_at) {
 
 
-					GameObject prefab_go = enemy_17;
 
-					float xPos = Camera.main.transform.position.x + (cc.cameraDivided);
-					GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (xPos, cc.unit.transform.position.y)), Quaternion.identity));
+					GameObject clone_go = Instantiate(enemy_17, new Vector2 (Camera.main.transform.position.x + (cc.cameraDivided), cc.unit.transform.position.y), Quaternion.identity);
 					clone_go.name = "enemy_17";
 
 					Vector2 velNorm = cc.unitScriptRef.rb.velocity.normalized;
@@ -445,10 +435,8 @@ public partial class GameLevelController : MonoBehaviour
 				}
 			} else if (randomizerAir >= cc.e_22_start_offset && randomizerAir < cc.e_22_start_offset + cc.e_22_possibility) {
 				if (cc.unit.transform.position.y > 35f) {
-					GameObject prefab_go = enemy_22;
 
-					float xPos = Camera.main.transform.position.x + (cc.cameraDivided);
-					GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (xPos, cc.unit.transform.position.y)), Quaternion.identity));
+					GameObject clone_go = Instantiate(enemy_22, new Vector2 (Camera.main.transform.position.x + (cc.cameraDivided), cc.unit.transform.position.y), Quaternion.identity);
 					clone_go.name = "enemy_22";
 
 
@@ -473,10 +461,8 @@ public partial class GameLevelController : MonoBehaviour
 			} else if (randomizerAir >= cc.e_26_start_offset && randomizerAir < cc.e_26_start_offset + cc.e_26_possibility) {
 				if (cc.unitScriptRef.rb.velocity.x > 1800f) {
 					if (!koguSpawned) {
-						GameObject prefab_go = enemy_26;
 
-						float supplementSpawn = cc.unit.transform.position.x - (40f + additional_spawn_margin_for_PC);
-						GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (supplementSpawn, cc.unit.transform.position.y)), Quaternion.identity));
+						GameObject clone_go = Instantiate(enemy_26, new Vector2 (cc.unit.transform.position.x - (40f + additional_spawn_margin_for_PC), cc.unit.transform.position.y), Quaternion.identity);
 						clone_go.name = "enemy_26";
 
 						clone_go.transform.SetParent (space_game_holder);
@@ -496,8 +482,8 @@ public partial class GameLevelController : MonoBehaviour
 							int rand = UnityEngine.Random.Range (1, 10);
 							if (rand < 5) {
 								if (!koguSpawned) {
-									GameObject si = (GameObject)Instantiate (enemy_26, 
-										((Vector3)new Vector2 (Camera.main.transform.position.x - (cc.cameraDivided + (2 + additional_spawn_margin_for_PC)), 0f)), 
+									GameObject si = Instantiate (enemy_26, 
+										new Vector2 (Camera.main.transform.position.x - (cc.cameraDivided + (2 + additional_spawn_margin_for_PC)), 0f), 
 										Quaternion.identity);
 									si.name = "enemy_26";
 									koguSpawned = true;
@@ -510,8 +496,8 @@ public partial class GameLevelController : MonoBehaviour
 								}
 							} else {
 								if (!koguSpawned) {
-									GameObject si = (GameObject)Instantiate (enemy_26, 
-										((Vector3)new Vector2 (Camera.main.transform.position.x + ((cc.cameraDivided + (2 + additional_spawn_margin_for_PC))), 0f)), 
+									GameObject si = Instantiate (enemy_26, 
+										new Vector2 (Camera.main.transform.position.x + ((cc.cameraDivided + (2 + additional_spawn_margin_for_PC))), 0f), 
 										Quaternion.identity);
 									si.name = "enemy_26";
 									koguSpawned = true;
@@ -528,10 +514,8 @@ public partial class GameLevelController : MonoBehaviour
 				}
 			} else if (randomizerAir >= cc.e_27_start_offset && randomizerAir < cc.e_27_start_offset + cc.e_27_possibility) {
 				if (cc.unit.transform.position.y < cc.deep_space_appear_at) {
-					GameObject prefab_go = enemy_27;
 
-					float xPos = Camera.main.transform.position.x + (cc.cameraDivided);
-					GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (xPos, cc.unit.transform.position.y)), Quaternion.identity));
+					GameObject clone_go = Instantiate(enemy_27, new Vector2 (Camera.main.transform.position.x + (cc.cameraDivided), cc.unit.transform.position.y), Quaternion.identity);
 					clone_go.name = "enemy_27";
 
 					Vector2 velNorm = cc.unitScriptRef.rb.velocity.normalized;
@@ -561,10 +545,8 @@ public partial class GameLevelController : MonoBehaviour
 			} else if (randomizerAir >= cc.e_29_start_offset && randomizerAir < cc.e_29_start_offset + cc.e_29_possibility) {
 				if (!big_meteorite_spawned) {
 					if (cc.unit.transform.position.y > cc.space_appear_at) {
-						GameObject prefab_go = enemy_29;
 
-						float xPos = Camera.main.transform.position.x + (cc.cameraDivided);
-						GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (xPos, cc.unit.transform.position.y)), Quaternion.identity));
+						GameObject clone_go = Instantiate(enemy_29, new Vector2 (Camera.main.transform.position.x + (cc.cameraDivided), cc.unit.transform.position.y), Quaternion.identity);
 						clone_go.name = "enemy_29";
 
 						big_meteorite_spawned = true;
@@ -603,11 +585,10 @@ public partial class GameLevelController : MonoBehaviour
 							}
 
 
-							GameObject prefab_go = enemy_30;
 
-							GameObject clone_go = ((GameObject)Instantiate(prefab_go, 
-								(((Vector3)new Vector2 (GameInfoController.control.unit.transform.position.x - 25f, posY))), 
-								Quaternion.identity));
+							GameObject clone_go = Instantiate(enemy_30, 
+								new Vector2 (GameInfoController.control.unit.transform.position.x - 25f, posY), 
+								Quaternion.identity);
 							clone_go.name = "enemy_30";
 
 							clone_go.transform.SetParent (space_game_holder);
@@ -623,20 +604,16 @@ public partial class GameLevelController : MonoBehaviour
 							int rand = UnityEngine.Random.Range (1, 10);
 
 							if (rand > 5) {
-								GameObject prefab_go = enemy_30;
 
-								float supplementSpawn = GameInfoController.control.unit.transform.position.x - (posX + additional_spawn_margin_for_PC);
-								GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (supplementSpawn, cc.unit.transform.position.y)), Quaternion.identity));
+								GameObject clone_go = Instantiate(enemy_30, new Vector2 (GameInfoController.control.unit.transform.position.x - (posX + additional_spawn_margin_for_PC), cc.unit.transform.position.y), Quaternion.identity);
 								clone_go.name = "enemy_30";
 
 								clone_go.GetComponent<enemy_30Script> ().appearedInfrontOfPlayer = false;
 								clone_go.GetComponent<enemy_30Script> ().spawnedInSpaceCanvas = false;
 								Add_Obj_To_Active_Enemies (clone_go);
 							} else {
-								GameObject prefab_go = enemy_30;
 
-								float supplementSpawn = GameInfoController.control.unit.transform.position.x + (posX + additional_spawn_margin_for_PC);
-								GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (supplementSpawn, cc.unit.transform.position.y)), Quaternion.identity));
+								GameObject clone_go = Instantiate(enemy_30, new Vector2 (GameInfoController.control.unit.transform.position.x + (posX + additional_spawn_margin_for_PC), cc.unit.transform.position.y), Quaternion.identity);
 								clone_go.name = "enemy_30";
 
 								clone_go.GetComponent<enemy_30Script> ().appearedInfrontOfPlayer = true;
@@ -654,10 +631,8 @@ public partial class GameLevelController : MonoBehaviour
 					if (cc.unit.transform.position.y > 5f) {
 						if (cc.unit.transform.position.y < cc.space_appear_at) {
 							if (!heli_gorilla_spawned) {
-								GameObject prefab_go = enemy_35;
 
-								float supplementSpawn = GameInfoController.control.unit.transform.position.x + (25f + additional_spawn_margin_for_PC);
-								GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (supplementSpawn, cc.unit.transform.position.y - UnityEngine.Random.Range (-10f, 30f))), Quaternion.identity));
+								GameObject clone_go = Instantiate(enemy_35, new Vector2 (GameInfoController.control.unit.transform.position.x + (25f + additional_spawn_margin_for_PC), cc.unit.transform.position.y - UnityEngine.Random.Range (-10f, 30f)), Quaternion.identity);
 								clone_go.name = "enemy_35";
 
 
@@ -672,10 +647,8 @@ public partial class GameLevelController : MonoBehaviour
 				}
 			} else if (randomizerAir >= cc.e_32_start_offset && randomizerAir < cc.e_32_start_offset + cc.e_32_possibility) {
 				if (cc.unit.transform.position.y < cc.deep_space_appear_at) {
-					GameObject prefab_go = enemy_32;
 
-					float xPos = Camera.main.transform.position.x + (cc.cameraDivided + (4 + additional_spawn_margin_for_PC));
-					GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (xPos, cc.unit.transform.position.y - UnityEngine.Random.Range (-4f, 4f))), Quaternion.identity));
+					GameObject clone_go = Instantiate(enemy_32, new Vector2 (Camera.main.transform.position.x + (cc.cameraDivided + (4 + additional_spawn_margin_for_PC)), cc.unit.transform.position.y - UnityEngine.Random.Range (-4f, 4f)), Quaternion.identity);
 					clone_go.name = "enemy_32";
 
 
@@ -687,10 +660,8 @@ public partial class GameLevelController : MonoBehaviour
 			} else if (randomizerAir >= cc.e_33_start_offset && randomizerAir < cc.e_33_start_offset + cc.e_33_possibility) {
 				if (cc.unit.transform.position.y < cc.deep_space_appear_at) {
 					if (cc.unit.transform.position.y > 35f) {
-						GameObject prefab_go = enemy_33;
 
-						float xPos = Camera.main.transform.position.x + (cc.cameraDivided + (2 + additional_spawn_margin_for_PC));
-						GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (xPos, cc.unit.transform.position.y - UnityEngine.Random.Range (-4f, 4f))), Quaternion.identity));
+						GameObject clone_go = Instantiate(enemy_33, new Vector2 (Camera.main.transform.position.x + (cc.cameraDivided + (2 + additional_spawn_margin_for_PC)), cc.unit.transform.position.y - UnityEngine.Random.Range (-4f, 4f)), Quaternion.identity);
 						clone_go.name = "enemy_33";
 
 
@@ -709,10 +680,8 @@ public partial class GameLevelController : MonoBehaviour
 								float posX = 40f;
 								int rand = UnityEngine.Random.Range (0, 20);
 								if (rand >= 10) {
-									GameObject prefab_go = enemy_34;
 
-									float xPos = cc.unit.transform.position.x + (posX + additional_spawn_margin_for_PC);
-									GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (xPos, cc.unit.transform.position.y - UnityEngine.Random.Range (-15f, 4f))), Quaternion.identity));
+									GameObject clone_go = Instantiate(enemy_34, new Vector2 (cc.unit.transform.position.x + (posX + additional_spawn_margin_for_PC), cc.unit.transform.position.y - UnityEngine.Random.Range (-15f, 4f)), Quaternion.identity);
 									clone_go.name = "enemy_34";
 
 
@@ -726,10 +695,8 @@ public partial class GameLevelController : MonoBehaviour
 									clone_go.gameObject.SetActive (true);
 									clone_go.GetComponent<Enemy_34Script> ().rb.velocity = new Vector2 (GameInfoController.control.unitScriptRef.rb.velocity.x * 0.8f, 0f);
 								} else {
-									GameObject prefab_go = enemy_34;
 
-									float xPos = Camera.main.transform.position.x - (posX + additional_spawn_margin_for_PC);
-									GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (xPos, cc.unit.transform.position.y - UnityEngine.Random.Range (-15f, 4f))), Quaternion.identity));
+									GameObject clone_go = Instantiate(enemy_34, new Vector2 (Camera.main.transform.position.x - (posX + additional_spawn_margin_for_PC), cc.unit.transform.position.y - UnityEngine.Random.Range (-15f, 4f)), Quaternion.identity);
 									clone_go.name = "enemy_34";
 									if (clone_go.transform.position.y < 18f) {
 										clone_go.transform.position = new Vector2 (clone_go.transform.position.x, 18f);
@@ -761,10 +728,8 @@ public partial class GameLevelController : MonoBehaviour
 										}
 										int rand2 = UnityEngine.Random.Range (0, 13);
 										if (rand2 > 5) {
-											GameObject prefab_go = enemy_34;
 
-											float xPos = cc.unit.transform.position.x + (posX + additional_spawn_margin_for_PC);
-											GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (xPos, cc.unit.transform.position.y - UnityEngine.Random.Range (-4f, 4f))), Quaternion.identity));
+											GameObject clone_go = Instantiate(enemy_34, new Vector2 (cc.unit.transform.position.x + (posX + additional_spawn_margin_for_PC), cc.unit.transform.position.y - UnityEngine.Random.Range (-4f, 4f)), Quaternion.identity);
 											clone_go.name = "enemy_34";
 
 											clone_go.GetComponent<Enemy_34Script> ().appearedInFront = true;
@@ -775,10 +740,8 @@ public partial class GameLevelController : MonoBehaviour
 											clone_go.gameObject.SetActive (true);
 											clone_go.GetComponent<Enemy_34Script> ().rb.velocity = new Vector2 (-8f, 0f);
 										} else {
-											GameObject prefab_go = enemy_34;
 
-											float xPos = Camera.main.transform.position.x - (posX + additional_spawn_margin_for_PC);
-											GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (xPos, cc.unit.transform.position.y - UnityEngine.Random.Range (-4f, 4f))), Quaternion.identity));
+											GameObject clone_go = Instantiate(enemy_34, new Vector2 (Camera.main.transform.position.x - (posX + additional_spawn_margin_for_PC), cc.unit.transform.position.y - UnityEngine.Random.Range (-4f, 4f)), Quaternion.identity);
 											clone_go.name = "enemy_34";
 
 											clone_go.GetComponent<Enemy_34Script> ().appearedInFront = false;
@@ -802,10 +765,8 @@ public partial class GameLevelController : MonoBehaviour
 			} else if (randomizerAir >= cc.e_36_start_offset && randomizerAir < cc.e_36_start_offset + cc.e_36_possibility) {
 				if (cc.unit.transform.position.y < cc.space_appear_at) {
 					if (cc.unitScriptRef.rb.velocity.magnitude < 500f) {
-						GameObject prefab_go = enemy_36;
 
-						float xPos = Camera.main.transform.position.x + (cc.cameraDivided);
-						GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (xPos, cc.unit.transform.position.y)), Quaternion.identity));
+						GameObject clone_go = Instantiate(enemy_36, new Vector2 (Camera.main.transform.position.x + (cc.cameraDivided), cc.unit.transform.position.y), Quaternion.identity);
 						clone_go.name = "enemy_36";
 
 
@@ -831,10 +792,8 @@ public partial class GameLevelController : MonoBehaviour
 			} else if (randomizerAir >= cc.e_38_start_offset && randomizerAir < cc.e_38_start_offset + cc.e_38_possibility) {
 				if (cc.unit.transform.position.y > 200f) {
 					if (!space_monster_spawned) {
-						GameObject prefab_go = enemy_38;
 
-						float xPos = cc.unit.transform.position.x + (20f + additional_spawn_margin_for_PC);
-						GameObject clone_go = ((GameObject)Instantiate(prefab_go, ((Vector3)new Vector2 (xPos, cc.unit.transform.position.y - UnityEngine.Random.Range (-2f, 8f))), Quaternion.identity));
+						GameObject clone_go = Instantiate(enemy_38, new Vector2 (cc.unit.transform.position.x + (20f + additional_spawn_margin_for_PC), cc.unit.transform.position.y - UnityEngine.Random.Range (-2f, 8f)), Quaternion.identity);
 						clone_go.name = "enemy_38";
 
 
@@ -851,11 +810,9 @@ public partial class GameLevelController : MonoBehaviour
 					}
 
 					if (frontSpawn) {
-						float spawnOffset = 20f + additional_spawn_margin_for_PC;
-						SpawnSpaceship (spawnOffset, true);
+						SpawnSpaceship (20f + additional_spawn_margin_for_PC, true);
 					} else {
-						float spawnOffset = -20f;
-						SpawnSpaceship (spawnOffset, false);
+						SpawnSpaceship (-20f, false);
 					}
 					int rand2 = UnityEngine.Random.Range (0, 1000);
 					if (rand2 > 992) {
@@ -871,11 +828,9 @@ public partial class GameLevelController : MonoBehaviour
 					}
 
 					if (frontSpawn) {
-						float spawnOffset = 30f + additional_spawn_margin_for_PC;
-						SpawnSpaceSpike (spawnOffset, true);
+						SpawnSpaceSpike (30f + additional_spawn_margin_for_PC, true);
 					} else {
-						float spawnOffset = -30f;
-						SpawnSpaceSpike (spawnOffset, false);
+						SpawnSpaceSpike (-30f, false);
 					}
 					int rand2 = UnityEngine.Random.Range (0, 1000);
 					if (rand2 > 992) {
