@@ -621,10 +621,10 @@ public class AchievementsWindowPC : MonoBehaviour {
 
 	void CheckLock(AchivId ingameId, string steam_achiv_id){
 
-		bool targetValue;
-		var isAchievementUnlocked = SteamUserStats.GetUserAchievement (SteamUser.GetSteamID(), steam_achiv_id, out targetValue);
+		bool achieved;
+		SteamUserStats.GetUserAchievement (SteamUser.GetSteamID(), steam_achiv_id, out achieved);
 
-		if (targetValue){
+		if (achieved){
 			locks [(int)ingameId].enabled = false;
 			achivSpriteRenderers [(int)ingameId].material = GameInfoController.control.diffuse;
 		}

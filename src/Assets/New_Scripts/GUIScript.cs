@@ -459,8 +459,8 @@ public class GUIScript : MonoBehaviour
 
         GameInfoController.control.bulletsInaGun[6] = GameInfoController.control.gun_6bul_num;
         GameInfoController.control.bulletsInaGun[7] = GameInfoController.control.gun_7bul_num;
-        int[] array = { 3, 4, 5, 13 };
-        GameInfoController.control.bulletsInaGun[8] = array[UnityEngine.Random.Range(0, 4)];
+        int[] bulletNumbers = { 3, 4, 5, 13 };
+        GameInfoController.control.bulletsInaGun[8] = bulletNumbers[UnityEngine.Random.Range(0, 4)];
         GameInfoController.control.bulletsInaGun[9] = GameInfoController.control.gun_9bul_num;
 
         GameInfoController.control.bulletsInaGun[10] = GameInfoController.control.gun_10bul_num;

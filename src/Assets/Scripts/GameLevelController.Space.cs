@@ -42,10 +42,10 @@ public partial class GameLevelController : MonoBehaviour
     }
     void SpawnSpaceship(float location, bool inFrontOrNot)
     {
-        GameObject asteroid = Instantiate(enemy_40, new Vector2(cc.unit.transform.position.x + location, cc.unit.transform.position.y - UnityEngine.Random.Range(-2.0f, 8.0f)), Quaternion.identity) as GameObject;
-        asteroid.name = "enemy_40";
-        asteroid.transform.SetParent(space_game_holder);
-        asteroid.GetComponent<Enemy_40Script>().spawnedInFront = inFrontOrNot;
+        GameObject spaceship = Instantiate(enemy_40, new Vector2(cc.unit.transform.position.x + location, cc.unit.transform.position.y - UnityEngine.Random.Range(-2.0f, 8.0f)), Quaternion.identity) as GameObject;
+        spaceship.name = "enemy_40";
+        spaceship.transform.SetParent(space_game_holder);
+        spaceship.GetComponent<Enemy_40Script>().spawnedInFront = inFrontOrNot;
     }
 
     IEnumerator SpawnManySpaceSpikes()
@@ -80,11 +80,11 @@ public partial class GameLevelController : MonoBehaviour
     }
     void SpawnSpaceSpike(float location, bool inFrontOrNot)
     {
-        GameObject asteroid = Instantiate(enemy_41, new Vector2(cc.unit.transform.position.x + location, cc.unit.transform.position.y - UnityEngine.Random.Range(-2.0f, 8.0f)), Quaternion.identity) as GameObject;
-        asteroid.name = "enemy_41";
-        asteroid.transform.SetParent(space_game_holder);
+        GameObject spike = Instantiate(enemy_41, new Vector2(cc.unit.transform.position.x + location, cc.unit.transform.position.y - UnityEngine.Random.Range(-2.0f, 8.0f)), Quaternion.identity) as GameObject;
+        spike.name = "enemy_41";
+        spike.transform.SetParent(space_game_holder);
 
         //For spawning them in front of and behind the player
-        asteroid.GetComponent<Enemy_41Script>().spawnedInFront = inFrontOrNot;
+        spike.GetComponent<Enemy_41Script>().spawnedInFront = inFrontOrNot;
     }
 }

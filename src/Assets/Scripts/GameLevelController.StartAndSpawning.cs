@@ -277,8 +277,8 @@ public partial class GameLevelController : MonoBehaviour
 		yield return new WaitForSeconds(0.1f);
 
 		
-		GameObject obj00 = (GameObject)Instantiate(cc.unitScriptRef.explosionFab, Camera.main.transform.position, Quaternion.identity);
-		Destroy(obj00, 0.01f);
+		GameObject explosion = (GameObject)Instantiate(cc.unitScriptRef.explosionFab, Camera.main.transform.position, Quaternion.identity);
+		Destroy(explosion, 0.01f);
 
 		if (tmp_cannonSelected != 2 && tmp_cannonSelected != 4 && tmp_cannonSelected != 6 && tmp_cannonSelected != 10)
 		{

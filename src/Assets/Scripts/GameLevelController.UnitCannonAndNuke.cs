@@ -334,20 +334,20 @@ public partial class GameLevelController : MonoBehaviour
             {
                 if (cc.unit.transform.position.y > 10 && !cc.unitScriptRef.dead && !cc.gameOver)
                 {
-                    GameObject en3 = (GameObject)Instantiate(enemy_32, new Vector2(Camera.main.transform.position.x + (cc.cameraDivided + 2), cc.unit.transform.position.y), Quaternion.identity);
-                    en3.name = "enemy_32";
+                    GameObject bird = (GameObject)Instantiate(enemy_32, new Vector2(Camera.main.transform.position.x + (cc.cameraDivided + 2), cc.unit.transform.position.y), Quaternion.identity);
+                    bird.name = "enemy_32";
 
                     var differenceNorm = cc.unitScriptRef.rb.velocity.normalized;
 
-                    en3.transform.position = new Vector2((cc.unit.transform.position.x + differenceNorm.x * (26 + additional_spawn_margin_for_PC * 0.5f)) + Random.Range(-5f, 5f), (cc.unit.transform.position.y + differenceNorm.y * (26 + additional_spawn_margin_for_PC * 0.5f)) + Random.Range(-5f, 5f));
-                    en3.GetComponent<Animator>().Play("enemy_12Animation", -1, 0);
-                    en3.GetComponent<Animator>().speed = 1;
-                    if (en3.transform.position.y < 10)
+                    bird.transform.position = new Vector2((cc.unit.transform.position.x + differenceNorm.x * (26 + additional_spawn_margin_for_PC * 0.5f)) + Random.Range(-5f, 5f), (cc.unit.transform.position.y + differenceNorm.y * (26 + additional_spawn_margin_for_PC * 0.5f)) + Random.Range(-5f, 5f));
+                    bird.GetComponent<Animator>().Play("enemy_12Animation", -1, 0);
+                    bird.GetComponent<Animator>().speed = 1;
+                    if (bird.transform.position.y < 10)
                     {
-                        en3.transform.position = new Vector2(en3.transform.position.x, Random.Range(10f, 30f));
-                        if (en3.transform.position.x < Camera.main.transform.position.x + cc.cameraDivided)
+                        bird.transform.position = new Vector2(bird.transform.position.x, Random.Range(10f, 30f));
+                        if (bird.transform.position.x < Camera.main.transform.position.x + cc.cameraDivided)
                         {
-                            en3.transform.position = new Vector2(Camera.main.transform.position.x + (cc.cameraDivided + 2), 10);
+                            bird.transform.position = new Vector2(Camera.main.transform.position.x + (cc.cameraDivided + 2), 10);
                         }
                     }
                 }

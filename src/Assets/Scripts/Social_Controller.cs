@@ -370,11 +370,11 @@ public class Social_Controller : MonoBehaviour
             });
     }
 
-    public void Upload_Arcade_Score(int num)
+    public void Upload_Arcade_Score(int score)
     {
         if (!GameInfoController.control.PC_VERSION || !GameInfoController.control.arcade_mode) return;
 
-        LapinerTools.Steam.UI.SteamLeaderboardsUI.UploadScore(steam_4_arcade_leaderboard_id_name, num,
+        LapinerTools.Steam.UI.SteamLeaderboardsUI.UploadScore(steam_4_arcade_leaderboard_id_name, score,
             p_leaderboardArgs =>
             {
                 if (LapinerTools.Steam.UI.SteamLeaderboardsUI.Instance != null)
@@ -2990,11 +2990,11 @@ public class Social_Controller : MonoBehaviour
     public void Show_Cloud_Saved_Games()
     {
         uint maxNumToDisplay = 5;
-        var newButtonText = false;
-        var allowAddButton = true;
+        var allowCreateNew = false;
+        var allowDelete = true;
         var savedGameClient = PlayGamesPlatform.Instance.SavedGame;
         savedGameClient.ShowSelectSavedGameUI("Select saved game", maxNumToDisplay,
-            newButtonText, allowAddButton,
+            allowCreateNew, allowDelete,
             OnSavedGameSelected);
     }
 
@@ -3064,7 +3064,7 @@ public class Social_Controller : MonoBehaviour
         var cloud_total_grinding_time = int.Parse(vars2[0]);
         // Distance
         var vars3 = splitString[2].Split('%');
-        var cloud_distanceRecord_daily = float.Parse(vars3[0]);
+        var cloud_distanceRecord = float.Parse(vars3[0]);
 
         if (cloud_total_grinding_time > cc.total_grinding_time + 10
             && cc.how_many_times_has_asked_to_load_a_better_save <

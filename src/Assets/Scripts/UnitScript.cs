@@ -1921,7 +1921,7 @@ public class UnitScript:MonoBehaviour
                         Social_Controller.control.Black_Baron_Achiv();
                         if (special_unit_prefab_fx_on_death != null)
                         {
-                            GameObject bg = Instantiate(special_unit_prefab_fx_on_death, unitSpriteRenderer.transform.position, Quaternion.identity) as GameObject;
+                            GameObject death_fx = Instantiate(special_unit_prefab_fx_on_death, unitSpriteRenderer.transform.position, Quaternion.identity) as GameObject;
                         }
 
                         cc.cameraFollowRef.objectToFollow = col.transform.parent.parent.gameObject;

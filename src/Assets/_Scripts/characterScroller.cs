@@ -706,10 +706,10 @@ public class characterScroller : MonoBehaviour
 				distance[i] = Mathf.Abs(center.transform.position.x - bttns[i].transform.position.x);
 			}	
 		}
-		float max = Mathf.Min(distance);
+		float minDistance = Mathf.Min(distance);
 		if (!isUsingKeyboard){
 			for(int i = 0;i<bttns.Length;i++){
-				if (max==distance[i]){
+				if (minDistance==distance[i]){
 					currentlySelectedItem = i;
 				}
 			}

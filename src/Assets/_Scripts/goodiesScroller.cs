@@ -82,8 +82,8 @@ public class goodiesScroller : MonoBehaviour
             UpdateDescriptions(i);
         }
         UpdateDescriptions(bttns[currentlySelectedItem].GetComponent<ID>().IDnum);
-        int aaa = bttns.Length;
-        distance = new float[aaa];
+        int bttnLength = bttns.Length;
+        distance = new float[bttnLength];
         bttnsDistance = (int)Mathf.Abs(bttns[1].GetComponent<RectTransform>().anchoredPosition.x - bttns[0].GetComponent<RectTransform>().anchoredPosition.x);
 
         for (int i = 0; i < bttns.Length; i++)

@@ -249,14 +249,14 @@ public class Cannon_10Script : MonoBehaviour
 				rotation *= Quaternion.Euler (0f, 0f, 90f);
 				turret.transform.rotation = Quaternion.Slerp (turret.transform.rotation, rotation, Time.deltaTime * cannon_rotate_speed);
 
-				float one = Vector3.Dot (Vector3.up, turret.transform.right);
-				float two = Vector3.Dot (Vector3.right, turret.transform.right);
-				float three = 0.3f;
-				float four = -0.14f;
-				if (two <= three) {
-					turret.transform.rotation = Quaternion.AngleAxis (Mathf.Acos (three) * 57.29578f, Vector3.forward);
-				} else if (one <= four) {
-					turret.transform.rotation = Quaternion.AngleAxis (Mathf.Asin (four) * 57.29578f, Vector3.forward);
+				float dotproductily = Vector3.Dot (Vector3.up, turret.transform.right);
+				float dotproductilx = Vector3.Dot (Vector3.right, turret.transform.right);
+				float lowest_turn_limit_x = 0.3f;
+				float lowest_turn_limit_y = -0.14f;
+				if (dotproductilx <= lowest_turn_limit_x) {
+					turret.transform.rotation = Quaternion.AngleAxis (Mathf.Acos (lowest_turn_limit_x) * 57.29578f, Vector3.forward);
+				} else if (dotproductily <= lowest_turn_limit_y) {
+					turret.transform.rotation = Quaternion.AngleAxis (Mathf.Asin (lowest_turn_limit_y) * 57.29578f, Vector3.forward);
 				}
 			}
 

@@ -236,22 +236,22 @@ public class PrestigeConfirmWIndowPC : MonoBehaviour {
 				
 				if (ControlsManager.ControlsManagerPC.control.GetButtonDown(ControlsManager.ControlsManagerPC.ButtonTypes.confirm))
 				{
-					string u = string.Empty;
+					string whichone = string.Empty;
 					
 					if (currently_selected == 0)
 					{
-						u = "cancel";
+						whichone = "cancel";
 						shopref.Clicked_Prestige_Confirm_Cancel();
 						
 						
 					}
 					else if (currently_selected == 1)
 					{
-						u = "ok";
+						whichone = "ok";
 						shopref.Clicked_Activate_Prestige();
 					}
 					
-					PressButtonForMOUSE(u);
+					PressButtonForMOUSE(whichone);
 					
 				}
 				if (ControlsManager.ControlsManagerPC.control.GetButtonDown(ControlsManager.ControlsManagerPC.ButtonTypes.cancel))
