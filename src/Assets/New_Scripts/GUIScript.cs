@@ -202,9 +202,9 @@ public class GUIScript : MonoBehaviour
         {
             float fps = (int)(1f / Time.deltaTime);
 
-            string current_lvl_time = string.Format("{0}:{1:00}", (int)(GameInfoController.control.timealive / 60), (int)(GameInfoController.control.timealive % 60));
-            string average_lvl_time = string.Format("{0}:{1:00}", (int)(GameInfoController.control.average_time_took_all_runs / 60), (int)(GameInfoController.control.average_time_took_all_runs % 60));
-            string grinding_time = string.Format("{0}:{1:00}", (int)(GameInfoController.control.total_grinding_time / 60), (int)(GameInfoController.control.total_grinding_time % 60));
+            string current_lvl_time = string.Format("{0}:{1:00}", GameInfoController.control.timealive / 60, GameInfoController.control.timealive % 60);
+            string average_lvl_time = string.Format("{0}:{1:00}", GameInfoController.control.average_time_took_all_runs / 60, GameInfoController.control.average_time_took_all_runs % 60);
+            string grinding_time = string.Format("{0}:{1:00}", GameInfoController.control.total_grinding_time / 60, GameInfoController.control.total_grinding_time % 60);
             fpsTXT.text = "number of runs: " + GameInfoController.control.cash_made_on_every_run.Count + "\ncurrent timer: " +
                     current_lvl_time + "\ntotal grinding time: " + grinding_time;
 
@@ -270,14 +270,14 @@ public class GUIScript : MonoBehaviour
                 yourdailybest.lineSpacing = 0.82f;
                 yourbest.GetComponent<RectTransform>().localPosition = new Vector2(2.2f, 3.12f);
                 yourbest.GetComponent<RectTransform>().sizeDelta = new Vector2((375.6f), (138.8f));
-                yourbest.fontSize = (int)(41);
+                yourbest.fontSize = 41;
                 yourbest.transform.localScale = Vector3.one * 0.423669f;
                 yourbest.verticalOverflow = VerticalWrapMode.Overflow;
                 yourdailybest.font = GameInfoController.control.chinese_font;
                 yourdailybest.lineSpacing = 0.82f;
                 yourdailybest.GetComponent<RectTransform>().localPosition = new Vector2(0.4f, 2.8f);
                 yourdailybest.GetComponent<RectTransform>().sizeDelta = new Vector2((364.3f), (121f));
-                yourdailybest.fontSize = (int)(41);
+                yourdailybest.fontSize = 41;
                 yourdailybest.transform.localScale = Vector3.one * 0.423669f;
 
 
@@ -288,7 +288,7 @@ public class GUIScript : MonoBehaviour
                 yourdailybest.lineSpacing = 0.82f;
                 yourbest.GetComponent<RectTransform>().localPosition = new Vector2(-1.2f, 2.9f);
                 yourbest.GetComponent<RectTransform>().sizeDelta = new Vector2((437.2f), (139.9f));
-                yourbest.fontSize = (int)(44);
+                yourbest.fontSize = 44;
                 yourbest.transform.localScale = Vector3.one * 0.34082f;
                 yourbest.GetComponent<LetterSpacing>().spacing = 11.17f;
                 yourbest.verticalOverflow = VerticalWrapMode.Overflow;
@@ -296,7 +296,7 @@ public class GUIScript : MonoBehaviour
                 yourdailybest.lineSpacing = 0.82f;
                 yourdailybest.GetComponent<RectTransform>().localPosition = new Vector2(0.4f, 2.8f);
                 yourdailybest.GetComponent<RectTransform>().sizeDelta = new Vector2((364.3f), (121f));
-                yourdailybest.fontSize = (int)(44);
+                yourdailybest.fontSize = 44;
                 yourdailybest.transform.localScale = Vector3.one * 0.34082f;
                 yourdailybest.GetComponent<LetterSpacing>().spacing = 11.3f;
 
@@ -306,7 +306,7 @@ public class GUIScript : MonoBehaviour
                 yourbest.font = GameInfoController.control.chinese_font;
                 yourbest.GetComponent<RectTransform>().localPosition = new Vector2(0.8f, 2.9f);
                 yourbest.GetComponent<RectTransform>().sizeDelta = new Vector2((437.2f), (139.9f));
-                yourbest.fontSize = (int)(48);
+                yourbest.fontSize = 48;
                 yourbest.transform.localScale = Vector3.one * 0.34082f;
                 yourbest.GetComponent<LetterSpacing>().spacing = 136.28f;
                 yourbest.verticalOverflow = VerticalWrapMode.Overflow;
@@ -314,7 +314,7 @@ public class GUIScript : MonoBehaviour
                 yourdailybest.lineSpacing = 0.82f;
                 yourdailybest.GetComponent<RectTransform>().localPosition = new Vector2(0.4f, 2.8f);
                 yourdailybest.GetComponent<RectTransform>().sizeDelta = new Vector2((364.3f), (121f));
-                yourdailybest.fontSize = (int)(44);
+                yourdailybest.fontSize = 44;
                 yourdailybest.transform.localScale = Vector3.one * 0.34082f;
                 yourdailybest.GetComponent<LetterSpacing>().spacing = 16.23f;
 
@@ -325,7 +325,7 @@ public class GUIScript : MonoBehaviour
                 yourbest.lineSpacing = 0.82f;
                 yourbest.GetComponent<RectTransform>().localPosition = new Vector2(-0.499f, 1.6f);
                 yourbest.GetComponent<RectTransform>().sizeDelta = new Vector2(364.7f, 68.2f);
-                yourbest.fontSize = (int)(50);
+                yourbest.fontSize = 50;
                 yourbest.transform.localScale = Vector3.one * 0.34082f;
                 yourbest.GetComponent<LetterSpacing>().spacing = 9.45f;
                 yourbest.verticalOverflow = VerticalWrapMode.Overflow;
@@ -333,7 +333,7 @@ public class GUIScript : MonoBehaviour
                 yourdailybest.lineSpacing = 0.82f;
                 yourdailybest.GetComponent<RectTransform>().localPosition = new Vector2(-0.9f, 2.2f);
                 yourdailybest.GetComponent<RectTransform>().sizeDelta = new Vector2((364.3f), (121f));
-                yourdailybest.fontSize = (int)(44);
+                yourdailybest.fontSize = 44;
                 yourdailybest.transform.localScale = Vector3.one * 0.34082f;
                 yourdailybest.GetComponent<LetterSpacing>().spacing = 7.66f;
             }

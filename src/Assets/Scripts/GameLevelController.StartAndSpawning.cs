@@ -133,7 +133,7 @@ public partial class GameLevelController : MonoBehaviour
 
 		if (cc.number_of_nukes_owned > 0)
 		{
-			cc.GUIScriptRef.nuke_anim.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("sprites/bgitems/nuke_bg") as Sprite;
+			cc.GUIScriptRef.nuke_anim.GetComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("sprites/bgitems/nuke_bg");
 		}
 
 		cc.gameOverScriptRef.cash_booster_ended_window.SetActive(false);
@@ -252,10 +252,10 @@ public partial class GameLevelController : MonoBehaviour
 				int rng_music_selector = UnityEngine.Random.Range(1, 100);
 				if (rng_music_selector < 60)
 				{
-					AudioController.control.musicTrack_game = Resources.Load<AudioClip>("sounds/music_2") as AudioClip;
+					AudioController.control.musicTrack_game = Resources.Load<AudioClip>("sounds/music_2");
 				} else
 				{
-					AudioController.control.musicTrack_game = Resources.Load<AudioClip>("sounds/music_1") as AudioClip;
+					AudioController.control.musicTrack_game = Resources.Load<AudioClip>("sounds/music_1");
 				}
 
 

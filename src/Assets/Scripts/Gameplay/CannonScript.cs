@@ -80,7 +80,7 @@ public class CannonScript : MonoBehaviour {
         yield return new WaitForEndOfFrame();
         yield return new WaitForEndOfFrame();
         yield return new WaitForEndOfFrame();
-        if (GameInfoController.control.BUILDMODE == 0) {
+        if (GameInfoController.control.BUILDMODE == GameInfoController.BuildMode.debug) {
             if (cc.automatic_cash_collecting || cc.automatic_cannon_shooting_at_100_percent) {
                 ShootTurret ();
             }
