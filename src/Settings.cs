@@ -61,38 +61,32 @@ public class Settings: MonoBehaviour {
 		Vector4 color= new Vector4(r/255f,g/255f,b/255f,a/255f);
 		return color;
 	}
+	// what SetWords changes for some languages, as the scene sets it, so that the next language starts from it
+	private struct TextLayout {
+		public int fontSize, maxSize;
+		public float lineSpacing;
+		public Vector2 position, size;
+		public VerticalWrapMode overflow;
+	}
 	private Text[] resettable_texts;
-	private int[] default_font_sizes;
-	private float[] default_line_spacings;
-	private Vector2[] default_positions, default_sizes;
-	private VerticalWrapMode[] default_overflows;
-	private int[] default_max_sizes;
+	private TextLayout[] default_layouts;
 
 	private void RestoreTextDefaults() {
 		if (resettable_texts==null) {
 			resettable_texts=new Text[]{settings, credits_btn_txt, resumeGameBtnTXT, give_up_txt, musicofftxt, languageBtnTxt, logintxt, cloud_load_txt, mute_txt};
-			default_font_sizes=new int[resettable_texts.Length];
-			default_line_spacings=new float[resettable_texts.Length];
-			default_positions=new Vector2[resettable_texts.Length];
-			default_sizes=new Vector2[resettable_texts.Length];
-			default_overflows=new VerticalWrapMode[resettable_texts.Length];
-			default_max_sizes=new int[resettable_texts.Length];
-			for (int i=0; i<resettable_texts.Length; i++) {
-				default_font_sizes[i]=resettable_texts[i].fontSize;
-				default_line_spacings[i]=resettable_texts[i].lineSpacing;
-				default_positions[i]=resettable_texts[i].GetComponent<RectTransform>().anchoredPosition;
-				default_sizes[i]=resettable_texts[i].GetComponent<RectTransform>().sizeDelta;
-				default_overflows[i]=resettable_texts[i].verticalOverflow;
-				default_max_sizes[i]=resettable_texts[i].resizeTextMaxSize;
-			}
+			default_layouts=Array.ConvertAll(resettable_texts, t => new TextLayout {
+				fontSize=t.fontSize, maxSize=t.resizeTextMaxSize, lineSpacing=t.lineSpacing, overflow=t.verticalOverflow,
+				position=t.GetComponent<RectTransform>().anchoredPosition, size=t.GetComponent<RectTransform>().sizeDelta });
 		}
 		for (int i=0; i<resettable_texts.Length; i++) {
-			resettable_texts[i].fontSize=default_font_sizes[i];
-			resettable_texts[i].lineSpacing=default_line_spacings[i];
-			resettable_texts[i].GetComponent<RectTransform>().anchoredPosition=default_positions[i];
-			resettable_texts[i].GetComponent<RectTransform>().sizeDelta=default_sizes[i];
-			resettable_texts[i].verticalOverflow=default_overflows[i];
-			resettable_texts[i].resizeTextMaxSize=default_max_sizes[i];
+			Text t=resettable_texts[i];
+			TextLayout d=default_layouts[i];
+			t.fontSize=d.fontSize;
+			t.resizeTextMaxSize=d.maxSize;
+			t.lineSpacing=d.lineSpacing;
+			t.verticalOverflow=d.overflow;
+			t.GetComponent<RectTransform>().anchoredPosition=d.position;
+			t.GetComponent<RectTransform>().sizeDelta=d.size;
 		}
 	}
 
