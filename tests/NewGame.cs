@@ -24,6 +24,15 @@ static class NewGame
         return condition();
     }
 
+    // 100 goomba and 100 bomb hits, then the achievement checks that a hit runs: the highest bounce bonuses stay.
+    public static void HundredHitsKeepTheHighestBounceBonuses()
+    {
+        cc.number_of_times_hit_goomba = cc.number_of_times_hit_bombs = 100;
+        Social_Controller.control.Check_Goomba_Achiv();
+        Social_Controller.control.Check_Number_of_Bombs_Hit_Achiv();
+        Assert.Equal((1.4f, 1.6f), (cc.goomba_bonus_bounce, cc.bombs_bonus_bounce));
+    }
+
     static bool Is(string show) => Commands.Run("show " + show).EndsWith("= True");
     public static bool CannonReady() => Is("CannonScript.hasFinishedSettingUpSoCanShootNow") && !cc.fade.gameObject.activeSelf
         && cc.GameLevelControllerScriptRef.cannonAimingAllowed;

@@ -146,10 +146,7 @@ public class PcMenusTests
         Assert.Equal(second, Shown("UpArrow"));
         Assert.Equal(first, Shown("LeftArrow"));
         Assert.Equal(first, Shown("UpArrow"));                     // the top row: up stays
-        cc.number_of_times_hit_goomba = cc.number_of_times_hit_bombs = 100;   // the highest bounce bonuses stay
-        Social_Controller.control.Check_Goomba_Achiv();
-        Social_Controller.control.Check_Number_of_Bombs_Hit_Achiv();
-        Assert.Equal((1.4f, 1.6f), (cc.goomba_bonus_bounce, cc.bombs_bonus_bounce));
+        HundredHitsKeepTheHighestBounceBonuses();
         Assert.Empty(EngineHost.Exceptions);
     }
 

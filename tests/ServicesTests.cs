@@ -67,10 +67,7 @@ public class ServicesTests
         Assert.Equal((long)ended, Local.Scores["LEADERBOARD_ID_DISTANCE_NO_NUKES"]);
         Assert.Equal(100, Local.Achievements["ACHIEVEMENT_ID_BIG_BIRD_1"]);
         Assert.Equal(100, Local.Achievements["ACHIEVEMENT_ID_FLOATING_SPIKES"]);
-        cc.number_of_times_hit_goomba = cc.number_of_times_hit_bombs = 100;   // the highest bounce bonuses stay
-        Social_Controller.control.Check_Goomba_Achiv();
-        Social_Controller.control.Check_Number_of_Bombs_Hit_Achiv();
-        Assert.Equal((1.4f, 1.6f), (cc.goomba_bonus_bounce, cc.bombs_bonus_bounce));
+        HundredHitsKeepTheHighestBounceBonuses();
         Assert.Empty(EngineHost.Exceptions);
     }
     static GameObject Place(int n, Vector3 pos)
