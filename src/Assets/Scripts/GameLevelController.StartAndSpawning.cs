@@ -338,7 +338,6 @@ public partial class GameLevelController : MonoBehaviour
 		for ( var i = 0; i < cc.active_enemies.Count; i++ ) {
 			if ( cc.active_enemies[i] == null ) {
 				SpawnUnit();
-				prevPos = cc.unit.transform.position;
 				return;
 			}
 		}
